@@ -1,4 +1,5 @@
 using System;
+using CaldeFen.AES;
 using System.Collections;
 using System.Drawing;
 using System.IO;

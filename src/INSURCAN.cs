@@ -9,35 +9,6 @@ using InTheHand.AdoceNet;
 
 namespace CaldeFen
 {
-    /// <summary>
-    /// One undo or redo state. It holds every field's text, the scroll position, and the box to
-    /// refocus when the state is restored.
-    /// </summary>
-    struct SnapShoInsurancePolicy
-    {
-        public string Type;
-        public string Insured;
-        public string Policynum;
-        public string Agent;
-        public string Agentphone;
-        public string Validsince;
-        public string Expireson;
-        public string Emergencynum;
-        public string Deductible;
-        public string NotCovered;
-        public string Totalcost;
-        public string Paymenttype;
-        public string Covered;
-        public string Notes;
-        public int ScrollValue;
-        /// <summary>
-        /// Holds a reference to the form's control, not a copy. Undo and redo cast it back and give
-        /// it focus.
-        /// </summary>
-        public TextBox tbfocused;
-    }
-
-
     public class InsurancePolicyEdit : System.Windows.Forms.Form
     {
         private int OriginalHeight;

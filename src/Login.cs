@@ -1,4 +1,5 @@
 using System;
+using CaldeFen.AES;
 using System.Drawing;
 using System.Windows.Forms;
 using System.Data;

@@ -11,19 +11,6 @@ using Microsoft.WindowsCE.Forms;
 
 namespace CaldeFen
 {
-	/// <summary>
-	/// Value type, so every push onto the undo or redo stack stores its own copy of the five field
-	/// texts, the scroll position and the box to refocus.
-	/// </summary>
-	public struct SnapShotPasswords
-	{
-		public string Description, Username, Passsword, Access, Notes;
-
-		public int ScrollValue;
-
-		public TextBox tbfocused;
-	}
-
 	public class PasswordsEdit : System.Windows.Forms.Form
 	{
 		private int _ID;

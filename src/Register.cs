@@ -1,6 +1,7 @@
 namespace CaldeFen
 {
     using System;
+    using CaldeFen.AES;
     using System.Drawing;
     using System.ComponentModel;
     using System.Windows.Forms;

@@ -1,4 +1,5 @@
 using System;
+using CaldeFen.AES;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
