@@ -428,7 +428,7 @@ namespace CaldeFen
 				FileStream fsdb = File.OpenRead(Global.GetAppPath() + "\\PIM.tmp");
 				long dbLength = fsdb.Length;
 				fsdb.Close();
-				EncodeAndDecodeFile EAD = new EncodeAndDecodeFile(Global.GetAppPath() + "\\" + "PIM.tmp", Global.GetAppPath() + "\\" + "pim.dtx", "YOUR_ENCRYPTION_PASSWORD", Aes.KeySize.Bits256);
+				EncodeAndDecodeFile EAD = new EncodeAndDecodeFile(Global.GetAppPath() + "\\" + "PIM.tmp", Global.GetAppPath() + "\\" + "pim.dtx", "ENCRYPTION_KEY_PLACEHOLDER", Aes.KeySize.Bits256);
 				EAD.EncryptEx(1024);
 				// The plaintext temp file is deleted only when encryption did not throw. Any
 				// exception leaves it in place.

@@ -370,7 +370,7 @@ namespace CaldeFen
 				}
 			}
 
-			EncodeAndDecodeFile fd = new EncodeAndDecodeFile(Global.GetAppPath()+"\\reg.dtx",Global.GetAppPath()+"\\reg.tmp","<REG_FILE_KEY>",Aes.KeySize.Bits256);
+			EncodeAndDecodeFile fd = new EncodeAndDecodeFile(Global.GetAppPath()+"\\reg.dtx",Global.GetAppPath()+"\\reg.tmp","ENCRYPTION_KEY_PLACEHOLDER",Aes.KeySize.Bits256);
 			long OldFileSize;
 			using (FileStream OldFile = File.OpenRead(Global.GetAppPath()+"\\reg.dtx"))
 			{
@@ -402,7 +402,7 @@ namespace CaldeFen
 			{
 				FileSize = (int)Fnew.Length;
 			}
-			EncodeAndDecodeFile fd2 = new EncodeAndDecodeFile(Global.GetAppPath()+"\\reg.tmp",Global.GetAppPath()+"\\reg.dtx","<REG_FILE_KEY>",Aes.KeySize.Bits256);
+			EncodeAndDecodeFile fd2 = new EncodeAndDecodeFile(Global.GetAppPath()+"\\reg.tmp",Global.GetAppPath()+"\\reg.dtx","ENCRYPTION_KEY_PLACEHOLDER",Aes.KeySize.Bits256);
 			fd2.EncryptEx(1024);
 			if (File.Exists(Global.GetAppPath()+"\\reg.tmp"))
 			{

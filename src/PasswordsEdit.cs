@@ -431,6 +431,7 @@ namespace CaldeFen
 					rd.Fields["Passsword"].Value = txtPassword.Text.Trim();
 					rd.Fields["Access"].Value = txtAccess.Text.Trim();
 					rd.Fields["Notes"].Value = txtNotes.Text.Trim();
+					rd.Update();
 					rd.Close();
 				}
 			}

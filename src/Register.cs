@@ -637,7 +637,7 @@ namespace CaldeFen
                 }
             }
 
-            EncodeAndDecodeFile file = new EncodeAndDecodeFile(Global.GetAppPath() + @"\reg.dtx", Global.GetAppPath() + @"\reg.tmp", "REG_FILE_PASSWORD", Aes.KeySize.Bits256);
+            EncodeAndDecodeFile file = new EncodeAndDecodeFile(Global.GetAppPath() + @"\reg.dtx", Global.GetAppPath() + @"\reg.tmp", "ENCRYPTION_KEY_PLACEHOLDER", Aes.KeySize.Bits256);
 
             long len;
             using (FileStream stream = File.OpenRead(Global.GetAppPath() + @"\reg.dtx"))
@@ -674,7 +674,7 @@ namespace CaldeFen
                 len = (int)stream.Length;
             }
 
-            EncodeAndDecodeFile file1 = new EncodeAndDecodeFile(Global.GetAppPath() + @"\reg.tmp", Global.GetAppPath() + @"\reg.dtx", "REG_FILE_PASSWORD",Aes.KeySize.Bits256);
+            EncodeAndDecodeFile file1 = new EncodeAndDecodeFile(Global.GetAppPath() + @"\reg.tmp", Global.GetAppPath() + @"\reg.dtx", "ENCRYPTION_KEY_PLACEHOLDER",Aes.KeySize.Bits256);
             file1.EncryptEx(1024);
 
             if (File.Exists(Global.GetAppPath() + @"\reg.tmp"))
