@@ -12,6 +12,8 @@ namespace CaldeFen
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuTools;
 		private System.Windows.Forms.MenuItem menuOptions;
+		private System.Windows.Forms.MenuItem menuHelp;
+		private System.Windows.Forms.MenuItem menuAbout;
 
 		public frmMain()
 		{
@@ -29,10 +31,13 @@ namespace CaldeFen
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.menuTools = new System.Windows.Forms.MenuItem();
 			this.menuOptions = new System.Windows.Forms.MenuItem();
+			this.menuHelp = new System.Windows.Forms.MenuItem();
+			this.menuAbout = new System.Windows.Forms.MenuItem();
 			//
 			// mainMenu1
 			//
 			this.mainMenu1.MenuItems.Add(this.menuTools);
+			this.mainMenu1.MenuItems.Add(this.menuHelp);
 			//
 			// menuTools
 			//
@@ -43,6 +48,16 @@ namespace CaldeFen
 			//
 			this.menuOptions.Text = "Options";
 			this.menuOptions.Click += new System.EventHandler(this.menuOptions_Click);
+			//
+			// menuHelp
+			//
+			this.menuHelp.MenuItems.Add(this.menuAbout);
+			this.menuHelp.Text = "Help";
+			//
+			// menuAbout
+			//
+			this.menuAbout.Text = "About";
+			this.menuAbout.Click += new System.EventHandler(this.menuAbout_Click);
 			//
 			// frmMain
 			//
@@ -57,6 +72,14 @@ namespace CaldeFen
 		{
 			frmOptions	temp	=	new frmOptions();
 			temp.Show();
+		}
+
+		private void menuAbout_Click(object sender, System.EventArgs e)
+		{
+			if (Program.GetRegistration("Registered") == "True")
+				new Register1(Program.GetRegistration("OwerName"), Program.GetRegistration("Code")).Show();
+			else
+				new Register(Program.TrialDaysLeft().ToString()).Show();
 		}
 	}
 }
