@@ -245,6 +245,9 @@ namespace CaldeFen
             this.txtNotes.Multiline = true;
             this.txtNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
             this.txtNotes.Size = new System.Drawing.Size(208, 128);
+            this.txtNotes.LostFocus += new System.EventHandler(this.control_LostFocus);
+            this.txtNotes.GotFocus += new System.EventHandler(this.control_GotFocus);
+            this.txtNotes.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
             this.txtNotes.Text = "";
             // 
             // label4
@@ -259,6 +262,9 @@ namespace CaldeFen
             // 
             this.txtPhonenum.Location = new System.Drawing.Point(88, 51);
             this.txtPhonenum.Size = new System.Drawing.Size(132, 21);
+            this.txtPhonenum.LostFocus += new System.EventHandler(this.control_LostFocus);
+            this.txtPhonenum.GotFocus += new System.EventHandler(this.control_GotFocus);
+            this.txtPhonenum.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
             this.txtPhonenum.Text = "";
             // 
             // label3
@@ -273,6 +279,9 @@ namespace CaldeFen
             // 
             this.txtName.Location = new System.Drawing.Point(88, 13);
             this.txtName.Size = new System.Drawing.Size(132, 21);
+            this.txtName.LostFocus += new System.EventHandler(this.control_LostFocus);
+            this.txtName.GotFocus += new System.EventHandler(this.control_GotFocus);
+            this.txtName.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
             this.txtName.Text = "";
             // 
             // label1

@@ -277,6 +277,9 @@ namespace CaldeFen
 			//
 			this.txtAccess.Location = new System.Drawing.Point(75, 84);
 			this.txtAccess.Size = new System.Drawing.Size(147, 21);
+			this.txtAccess.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtAccess.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtAccess.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtAccess.Text = "";
 			//
 			// label5
@@ -293,6 +296,9 @@ namespace CaldeFen
 			this.txtNotes.Multiline = true;
 			this.txtNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.txtNotes.Size = new System.Drawing.Size(208, 128);
+			this.txtNotes.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtNotes.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtNotes.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtNotes.Text = "";
 			//
 			// label4
@@ -307,6 +313,9 @@ namespace CaldeFen
 			//
 			this.txtPassword.Location = new System.Drawing.Point(75, 57);
 			this.txtPassword.Size = new System.Drawing.Size(147, 21);
+			this.txtPassword.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtPassword.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtPassword.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtPassword.Text = "";
 			//
 			// label3
@@ -321,6 +330,9 @@ namespace CaldeFen
 			//
 			this.txtUsername.Location = new System.Drawing.Point(75, 30);
 			this.txtUsername.Size = new System.Drawing.Size(147, 21);
+			this.txtUsername.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtUsername.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtUsername.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtUsername.Text = "";
 			//
 			// label2
@@ -335,6 +347,9 @@ namespace CaldeFen
 			//
 			this.txtDescription.Location = new System.Drawing.Point(76, 4);
 			this.txtDescription.Size = new System.Drawing.Size(147, 21);
+			this.txtDescription.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtDescription.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtDescription.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtDescription.Text = "";
 			//
 			// label1

@@ -146,6 +146,7 @@ namespace CaldeFen
 			this.contextMenu1.MenuItems.Add(this.menupPaste);
 			this.contextMenu1.MenuItems.Add(this.menupClear);
 			this.contextMenu1.MenuItems.Add(this.menupSelectAll);
+			this.contextMenu1.Popup += new System.EventHandler(this.contextMenu1_Popup);
 
 			this.menupUndo.Text = "Undo";
 			this.menupUndo.Click += new EventHandler(menuUndo_Click);
@@ -186,6 +187,9 @@ namespace CaldeFen
 			// 
 			this.txtAccess.Location = new System.Drawing.Point(73, 91);
 			this.txtAccess.Size = new System.Drawing.Size(147, 21);
+			this.txtAccess.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtAccess.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtAccess.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtAccess.Text = "";
 			// 
 			// label5
@@ -202,6 +206,9 @@ namespace CaldeFen
 			this.txtNotes.Multiline = true;
 			this.txtNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
 			this.txtNotes.Size = new System.Drawing.Size(208, 128);
+			this.txtNotes.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtNotes.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtNotes.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtNotes.Text = "";
 			// 
 			// label4
@@ -216,6 +223,9 @@ namespace CaldeFen
 			// 
 			this.txtPassword.Location = new System.Drawing.Point(73, 62);
 			this.txtPassword.Size = new System.Drawing.Size(147, 21);
+			this.txtPassword.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtPassword.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtPassword.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtPassword.Text = "";
 			// 
 			// label3
@@ -230,6 +240,9 @@ namespace CaldeFen
 			// 
 			this.txtUsername.Location = new System.Drawing.Point(73, 34);
 			this.txtUsername.Size = new System.Drawing.Size(147, 21);
+			this.txtUsername.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtUsername.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtUsername.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtUsername.Text = "";
 			// 
 			// label2
@@ -244,6 +257,9 @@ namespace CaldeFen
 			// 
 			this.txtDescription.Location = new System.Drawing.Point(74, 6);
 			this.txtDescription.Size = new System.Drawing.Size(147, 21);
+			this.txtDescription.LostFocus += new System.EventHandler(this.control_LostFocus);
+			this.txtDescription.GotFocus += new System.EventHandler(this.control_GotFocus);
+			this.txtDescription.KeyUp += new System.Windows.Forms.KeyEventHandler(this.txtControl_KeyUp);
 			this.txtDescription.Text = "";
 			// 
 			// label1
