@@ -535,6 +535,7 @@ namespace CaldeFen
 					txtEnddate.Text = Query1.Fields[ "Enddate" ].Value.ToString();
 					txtLocation.Text = Query1.Fields[ "Location" ].Value.ToString();
 					txtInfoPhonenum.Text = Query1.Fields[ "InfoPhonenum" ].Value.ToString();
+					txtNotes.Text = Query1.Fields[ "Notes" ].Value.ToString();
 
 					Query1.Close();
 				}
@@ -560,6 +561,7 @@ namespace CaldeFen
 					Query2.Fields[ "Enddate" ].Value = this.txtEnddate.Text.Trim();
 					Query2.Fields[ "Location" ].Value = this.txtLocation.Text.Trim();
 					Query2.Fields[ "InfoPhonenum" ].Value = this.txtInfoPhonenum.Text.Trim();
+					Query2.Fields[ "Notes" ].Value = this.txtNotes.Text.Trim();
 					Query2.Update();
 					
 					Query2.Close();

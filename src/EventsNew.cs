@@ -467,6 +467,7 @@ namespace CaldeFen
 					rs.Fields["Enddate"].Value=this.txtEnddate.Text.Trim();
 					rs.Fields["Location"].Value=this.txtLocation.Text.Trim();
 					rs.Fields["InfoPhonenum"].Value=this.txtInfoPhonenum.Text.Trim();
+					rs.Fields["Notes"].Value=this.txtNotes.Text.Trim();
 					
 					rs.Update ();
 					rs.Close ();
