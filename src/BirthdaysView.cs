@@ -1,0 +1,262 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using InTheHand.AdoceNet;
+
+namespace CaldeFen
+{
+	/// <summary>
+	/// Shows one birthday, chosen by ID, read-only and laid out like EmergencyNumbersNew with a
+	/// third field row. The record is loaded when the form loads; nothing is written back.
+	/// </summary>
+	public class BirthdaysView : System.Windows.Forms.Form
+	{
+		private int _ID;
+		private System.Windows.Forms.VScrollBar vScrollBar;
+		private System.Windows.Forms.Panel panel1;
+		private System.Windows.Forms.Panel pnlDetails;
+		private System.Windows.Forms.TextBox txtNotes;
+		private System.Windows.Forms.Label label4;
+		private System.Windows.Forms.TextBox txtGiftidea;
+		private System.Windows.Forms.Label label2;
+		private System.Windows.Forms.TextBox txtBirthday;
+		private System.Windows.Forms.Label label3;
+		private System.Windows.Forms.TextBox txtName;
+		private System.Windows.Forms.Label label1;
+
+		public BirthdaysView(string ID)
+		{
+			_ID = int.Parse(ID);
+			InitializeComponent();
+			this.Resize += new EventHandler(BirthdaysView_Resize);
+		}
+
+		protected override void Dispose( bool disposing )
+		{
+			base.Dispose( disposing );
+		}
+
+		#region Windows Form Designer generated code
+		/// <summary>
+		/// Required method for Designer support - do not modify
+		/// the contents of this method with the code editor.
+		/// </summary>
+		private void InitializeComponent()
+		{
+			this.vScrollBar = new System.Windows.Forms.VScrollBar();
+			this.panel1 = new System.Windows.Forms.Panel();
+			this.pnlDetails = new System.Windows.Forms.Panel();
+			this.txtNotes = new System.Windows.Forms.TextBox();
+			this.label4 = new System.Windows.Forms.Label();
+			this.txtGiftidea = new System.Windows.Forms.TextBox();
+			this.label2 = new System.Windows.Forms.Label();
+			this.txtBirthday = new System.Windows.Forms.TextBox();
+			this.label3 = new System.Windows.Forms.Label();
+			this.txtName = new System.Windows.Forms.TextBox();
+			this.label1 = new System.Windows.Forms.Label();
+			// 
+			// vScrollBar
+			// 
+			this.vScrollBar.BackColor = System.Drawing.Color.White;
+			this.vScrollBar.LargeChange = 52;
+			this.vScrollBar.Location = new System.Drawing.Point(230, 0);
+			this.vScrollBar.Maximum = 129;
+			this.vScrollBar.Size = new System.Drawing.Size(16, 272);
+			this.vScrollBar.SmallChange = 26;
+			this.vScrollBar.ValueChanged += new System.EventHandler(this.vScrollBar_ValueChanged);
+			// 
+			// panel1
+			// 
+			this.panel1.Controls.Add(this.pnlDetails);
+			this.panel1.Size = new System.Drawing.Size(216, 320);
+			// 
+			// pnlDetails
+			// 
+			this.pnlDetails.BackColor = System.Drawing.Color.White;
+			this.pnlDetails.Controls.Add(this.txtNotes);
+			this.pnlDetails.Controls.Add(this.label4);
+			this.pnlDetails.Controls.Add(this.txtGiftidea);
+			this.pnlDetails.Controls.Add(this.label2);
+			this.pnlDetails.Controls.Add(this.txtBirthday);
+			this.pnlDetails.Controls.Add(this.label3);
+			this.pnlDetails.Controls.Add(this.txtName);
+			this.pnlDetails.Controls.Add(this.label1);
+			this.pnlDetails.Size = new System.Drawing.Size(230, 364);
+			// 
+			// txtNotes
+			// 
+			this.txtNotes.Location = new System.Drawing.Point(14, 145);
+			this.txtNotes.Multiline = true;
+			this.txtNotes.ReadOnly = true;
+			this.txtNotes.ScrollBars = System.Windows.Forms.ScrollBars.Vertical;
+			this.txtNotes.Size = new System.Drawing.Size(208, 128);
+			this.txtNotes.Text = "";
+			// 
+			// label4
+			// 
+			this.label4.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular);
+			this.label4.Location = new System.Drawing.Point(22, 121);
+			this.label4.Size = new System.Drawing.Size(56, 24);
+			this.label4.Text = "Notes:";
+			this.label4.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// txtGiftidea
+			// 
+			this.txtGiftidea.Location = new System.Drawing.Point(88, 89);
+			this.txtGiftidea.ReadOnly = true;
+			this.txtGiftidea.Size = new System.Drawing.Size(132, 21);
+			this.txtGiftidea.Text = "";
+			// 
+			// label2
+			// 
+			this.label2.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular);
+			this.label2.Location = new System.Drawing.Point(8, 91);
+			this.label2.Size = new System.Drawing.Size(72, 24);
+			this.label2.Text = "Gift idea:";
+			this.label2.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// txtBirthday
+			// 
+			this.txtBirthday.Location = new System.Drawing.Point(88, 51);
+			this.txtBirthday.ReadOnly = true;
+			this.txtBirthday.Size = new System.Drawing.Size(132, 21);
+			this.txtBirthday.Text = "";
+			// 
+			// label3
+			// 
+			this.label3.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular);
+			this.label3.Location = new System.Drawing.Point(8, 53);
+			this.label3.Size = new System.Drawing.Size(72, 24);
+			this.label3.Text = "Birthday:";
+			this.label3.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// txtName
+			// 
+			this.txtName.Location = new System.Drawing.Point(88, 13);
+			this.txtName.ReadOnly = true;
+			this.txtName.Size = new System.Drawing.Size(132, 21);
+			this.txtName.Text = "";
+			// 
+			// label1
+			// 
+			this.label1.Font = new System.Drawing.Font("Arial", 8.25F, System.Drawing.FontStyle.Regular);
+			this.label1.Location = new System.Drawing.Point(16, 16);
+			this.label1.Size = new System.Drawing.Size(63, 24);
+			this.label1.Text = "Name:";
+			this.label1.TextAlign = System.Drawing.ContentAlignment.MiddleLeft;
+			// 
+			// BirthdaysView
+			// 
+			this.ClientSize = new System.Drawing.Size(666, 369);
+			this.Controls.Add(this.panel1);
+			this.Controls.Add(this.vScrollBar);
+			this.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular);
+			this.MinimizeBox = false;
+			this.Text = "View Birthday";
+			this.Load += new System.EventHandler(this.frmViewRecord_Load);
+		}
+		#endregion
+
+		private void vScrollBar_ValueChanged(object sender, System.EventArgs e)
+		{
+			// Scrolling moves the details panel up inside panel1.
+			pnlDetails.Top = - ((VScrollBar)sender).Value;
+		}
+
+		private void LoadRecordFromDB()
+		{
+			try
+			{
+				using (Recordset rs = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from Birthdays where ID=" + _ID))
+				{
+					txtName.Text = rs.Fields["Name"].Value.ToString();
+					txtBirthday.Text = rs.Fields["Birthday"].Value.ToString();
+					txtGiftidea.Text = rs.Fields["Giftidea"].Value.ToString();
+					txtNotes.Text = rs.Fields["Notes"].Value.ToString();
+					rs.Close();
+				}
+			}
+			catch (System.Exception)
+			{
+			}
+		}
+
+		private void frmViewRecord_Load(object sender, System.EventArgs e)
+		{
+			LoadRecordFromDB();
+		}
+
+		private void BirthdaysView_Resize(object sender, System.EventArgs e)
+		{
+			// The scrollbar is shown in landscape only, as in EmergencyNumbersNew.
+			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+			{
+				Global.LSM = true;
+				Landscape();
+				this.vScrollBar.Visible = true;
+			}
+			else
+			{
+				Global.LSM = false;
+				Portrait();
+				this.vScrollBar.Visible = false;
+			}
+		}
+
+		private void Landscape()
+		{
+			vScrollBar.Location = new Point(304, 0);
+			// 38 more than EmergencyNumbersNew's 180, for the extra field row.
+			vScrollBar.Maximum = 218;
+			vScrollBar.Size = new Size(16, 188);
+			panel1.Location = new Point(1, 0);
+			panel1.Size = new Size(303, 188);
+			this.pnlDetails.Location = new Point(2, 2);
+			this.pnlDetails.Size = new Size(302, 364);
+			this.txtNotes.Location = new Point(14, 145);
+			this.txtNotes.Size = new Size(274, 128);
+			this.label4.Location = new Point(22, 121);
+			this.label4.Size = new Size(56, 24);
+			this.txtGiftidea.Location = new Point(88, 89);
+			this.txtGiftidea.Size = new Size(192, 21);
+			this.label2.Location = new Point(8, 91);
+			this.label2.Size = new Size(72, 24);
+			this.txtBirthday.Location = new Point(88, 51);
+			this.txtBirthday.Size = new Size(192, 21);
+			this.label3.Location = new Point(8, 53);
+			this.label3.Size = new Size(72, 24);
+			this.txtName.Location = new Point(88, 13);
+			this.txtName.Size = new Size(192, 21);
+			this.label1.Location = new Point(16, 16);
+			this.label1.Size = new Size(63, 24);
+			base.ClientSize = new Size(546, 345);
+		}
+
+		private void Portrait()
+		{
+			vScrollBar.Size = new Size(16, 272);
+			vScrollBar.Location = new Point(230, 0);
+			vScrollBar.Maximum = 129;
+			panel1.Size = new Size(226, 320);
+			this.pnlDetails.Location = new Point(2, 2);
+			this.pnlDetails.Size = new Size(230, 364);
+			this.txtNotes.Location = new Point(14, 145);
+			this.txtNotes.Size = new Size(208, 128);
+			this.label4.Location = new Point(22, 121);
+			this.label4.Size = new Size(56, 24);
+			this.txtGiftidea.Location = new Point(88, 89);
+			this.txtGiftidea.Size = new Size(132, 21);
+			this.label2.Location = new Point(8, 91);
+			this.label2.Size = new Size(72, 24);
+			this.txtBirthday.Location = new Point(88, 51);
+			this.txtBirthday.Size = new Size(132, 21);
+			this.label3.Location = new Point(8, 53);
+			this.label3.Size = new Size(72, 24);
+			this.txtName.Location = new Point(88, 13);
+			this.txtName.Size = new Size(132, 21);
+			this.label1.Location = new Point(16, 16);
+			this.label1.Size = new Size(63, 24);
+			base.ClientSize = new Size(666,369);
+		}
+	}
+}
