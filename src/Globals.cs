@@ -250,7 +250,7 @@ namespace CaldeFen
 		public string FullName;
 		public string Name;
 		/// <summary>
-		/// Size and Modified are text, so they compare as strings, and "10" sorts before "9".
+		/// Size (bytes) and Modified (a time) are kept as text; the column sorts compare them by value.
 		/// </summary>
 		public string Size;
 		public string Modified;

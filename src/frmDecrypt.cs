@@ -389,7 +389,7 @@ namespace CaldeFen
             System.Text.Encoding ascii = System.Text.Encoding.ASCII;
             System.Text.Encoding unicode = System.Text.Encoding.Unicode;
 
-            in_str = System.Text.Encoding.Unicode.GetBytes(inStr);
+            in_str = Convert.FromBase64String(inStr);
 
             utf8eKey = System.Text.Encoding.Unicode.GetBytes("YOUR_KEY_HERE");
             eKey = System.Text.Encoding.Convert(unicode, ascii, utf8eKey);
