@@ -38,6 +38,7 @@ namespace CaldeFen
 		private System.Windows.Forms.MenuItem menuFile;
 		private System.Windows.Forms.MenuItem menuDecrypt;
 		private System.Windows.Forms.MenuItem menuDelete;
+		private System.Windows.Forms.MenuItem menuPersonal;
 		private System.Windows.Forms.MenuItem menuTools;
 		private System.Windows.Forms.MenuItem menuOptions;
 		private System.Windows.Forms.MenuItem menuHelp;
@@ -61,6 +62,7 @@ namespace CaldeFen
 			this.menuFile = new System.Windows.Forms.MenuItem();
 			this.menuDecrypt = new System.Windows.Forms.MenuItem();
 			this.menuDelete = new System.Windows.Forms.MenuItem();
+			this.menuPersonal = new System.Windows.Forms.MenuItem();
 			this.menuTools = new System.Windows.Forms.MenuItem();
 			this.menuOptions = new System.Windows.Forms.MenuItem();
 			this.menuHelp = new System.Windows.Forms.MenuItem();
@@ -75,6 +77,7 @@ namespace CaldeFen
 			// mainMenu1
 			//
 			this.mainMenu1.MenuItems.Add(this.menuFile);
+			this.mainMenu1.MenuItems.Add(this.menuPersonal);
 			this.mainMenu1.MenuItems.Add(this.menuTools);
 			this.mainMenu1.MenuItems.Add(this.menuHelp);
 			//
@@ -94,6 +97,12 @@ namespace CaldeFen
 			//
 			this.menuDelete.Text = "Delete";
 			this.menuDelete.Click += new System.EventHandler(this.menuDelete_Click);
+			//
+			// menuPersonal
+			//
+			foreach (string category in new string[] { "Accounts", "Birthdays", "Contacts", "Credit Cards", "Driver Licenses", "Emergency Numbers", "Events", "Health Insurance", "Insurance Policy", "Memberships", "Passwords" })
+				this.menuPersonal.MenuItems.Add(new System.Windows.Forms.MenuItem(category, new System.EventHandler(this.menuCategory_Click)));
+			this.menuPersonal.Text = "Personal Information";
 			//
 			// menuTools
 			//
@@ -205,6 +214,13 @@ namespace CaldeFen
 			}
 			if (File.Exists(fileName)) File.Delete(fileName);
 			FillListView();
+		}
+
+		/// <summary>Each category of the personal information opens behind the password.</summary>
+		private void menuCategory_Click(object sender, System.EventArgs e)
+		{
+			Login temp = new Login(((MenuItem)sender).Text);
+			temp.Show();
 		}
 
 		private void menuOptions_Click(object sender, System.EventArgs e)

@@ -11,12 +11,6 @@ namespace CaldeFen.Tests
 {
 	public class FileEncryptionTests
 	{
-		/// <summary>The test run loads the program from a shadow copy, where Mono looks for coredll.dll.</summary>
-		static FileEncryptionTests()
-		{
-			File.Copy(Path.Combine(TestApp.Dir, "libcoredll.so"), Path.Combine(Path.GetDirectoryName(typeof(New).Assembly.Location), "libcoredll.so"), true);
-		}
-
 		/// <summary>A new temp folder: its Linux path and its device path (backslashes).</summary>
 		static string[] TempFolder()
 		{

@@ -12,19 +12,13 @@ using Xunit;
 namespace CaldeFen.Tests
 {
 	/// <summary>
-	/// The program's folder as shipped, put back before each test, and small ways to drive its
-	/// screens: private members by name, the message loop, and message boxes answered on their own.
+	/// The program's files as shipped (src/Data, which the build copies into shipped/), put back
+	/// before each test, and small ways to drive its screens: private members by name, the message
+	/// loop, and message boxes answered on their own.
 	/// </summary>
 	public static class TestApp
 	{
-		static readonly string[] Shipped = { "reg.dtx", "pim.dtx", "Options.xml", "Encrypt.cdb" };
-		static readonly string Backup = Path.Combine(Path.GetTempPath(), "caldefen-shipped-" + Guid.NewGuid().ToString("N"));
-
-		static TestApp()
-		{
-			Directory.CreateDirectory(Backup);
-			foreach (string name in Shipped) File.Copy(Path.Combine(Global.GetAppPath(), name), Path.Combine(Backup, name));
-		}
+		static readonly string Shipped = Path.Combine(Global.GetAppPath(), "shipped");
 
 		public static string Dir { get { return Global.GetAppPath(); } }
 
@@ -32,7 +26,7 @@ namespace CaldeFen.Tests
 		public static void Reset()
 		{
 			foreach (Form form in new List<Form>(OpenForms())) form.Dispose();
-			foreach (string name in Shipped) File.Copy(Path.Combine(Backup, name), Path.Combine(Dir, name), true);
+			foreach (string file in Directory.GetFiles(Shipped)) File.Copy(file, Path.Combine(Dir, Path.GetFileName(file)), true);
 			foreach (string name in new[] { "PIM.tmp", "reg.tmp" }) File.Delete(Path.Combine(Dir, name));
 		}
 
