@@ -36,10 +36,12 @@ namespace CaldeFen
 		private System.Windows.Forms.ListView lvShow;
 		private System.Windows.Forms.MainMenu mainMenu1;
 		private System.Windows.Forms.MenuItem menuFile;
+		private System.Windows.Forms.MenuItem menuEncrypt;
 		private System.Windows.Forms.MenuItem menuDecrypt;
 		private System.Windows.Forms.MenuItem menuDelete;
 		private System.Windows.Forms.MenuItem menuPersonal;
 		private System.Windows.Forms.MenuItem menuTools;
+		private System.Windows.Forms.MenuItem menuFileExplorer;
 		private System.Windows.Forms.MenuItem menuOptions;
 		private System.Windows.Forms.MenuItem menuHelp;
 		private System.Windows.Forms.MenuItem menuAbout;
@@ -60,10 +62,12 @@ namespace CaldeFen
 			this.lvShow = new System.Windows.Forms.ListView();
 			this.mainMenu1 = new System.Windows.Forms.MainMenu();
 			this.menuFile = new System.Windows.Forms.MenuItem();
+			this.menuEncrypt = new System.Windows.Forms.MenuItem();
 			this.menuDecrypt = new System.Windows.Forms.MenuItem();
 			this.menuDelete = new System.Windows.Forms.MenuItem();
 			this.menuPersonal = new System.Windows.Forms.MenuItem();
 			this.menuTools = new System.Windows.Forms.MenuItem();
+			this.menuFileExplorer = new System.Windows.Forms.MenuItem();
 			this.menuOptions = new System.Windows.Forms.MenuItem();
 			this.menuHelp = new System.Windows.Forms.MenuItem();
 			this.menuAbout = new System.Windows.Forms.MenuItem();
@@ -83,10 +87,16 @@ namespace CaldeFen
 			//
 			// menuFile
 			//
+			this.menuFile.MenuItems.Add(this.menuEncrypt);
 			this.menuFile.MenuItems.Add(this.menuDecrypt);
 			this.menuFile.MenuItems.Add(this.menuDelete);
 			this.menuFile.Text = "File";
 			this.menuFile.Popup += new System.EventHandler(this.menuFile_Popup);
+			//
+			// menuEncrypt
+			//
+			this.menuEncrypt.Text = "Encrypt";
+			this.menuEncrypt.Click += new System.EventHandler(this.menuEncrypt_Click);
 			//
 			// menuDecrypt
 			//
@@ -106,8 +116,14 @@ namespace CaldeFen
 			//
 			// menuTools
 			//
+			this.menuTools.MenuItems.Add(this.menuFileExplorer);
 			this.menuTools.MenuItems.Add(this.menuOptions);
 			this.menuTools.Text = "Tools";
+			//
+			// menuFileExplorer
+			//
+			this.menuFileExplorer.Text = "File Explorer";
+			this.menuFileExplorer.Click += new System.EventHandler(this.menuFileExplorer_Click);
 			//
 			// menuOptions
 			//
@@ -192,6 +208,21 @@ namespace CaldeFen
 			menuDecrypt.Enabled = menuDelete.Enabled = lvShow.SelectedIndices.Count > 0;
 		}
 
+		private void menuEncrypt_Click(object sender, System.EventArgs e)
+		{
+			MyOpenDialog temp = new MyOpenDialog();
+			temp.OpenMe += new EventHandler(this.MyOpenDialog_OpenMe);
+			temp.Show();
+		}
+
+		/// <summary>MyOpenDialog leaves the chosen path in Global.OpenDilogFileName.</summary>
+		private void MyOpenDialog_OpenMe(object sender, System.EventArgs e)
+		{
+			if (Global.OpenDilogFileName == "") return;
+			New temp = new New(Global.OpenDilogFileName);
+			temp.Show();
+		}
+
 		private void menuDecrypt_Click(object sender, System.EventArgs e)
 		{
 			if (lvShow.SelectedIndices.Count == 0) return;
@@ -220,6 +251,12 @@ namespace CaldeFen
 		private void menuCategory_Click(object sender, System.EventArgs e)
 		{
 			Login temp = new Login(((MenuItem)sender).Text);
+			temp.Show();
+		}
+
+		private void menuFileExplorer_Click(object sender, System.EventArgs e)
+		{
+			FileExplorer temp = new FileExplorer();
 			temp.Show();
 		}
 
