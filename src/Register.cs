@@ -132,6 +132,7 @@ namespace CaldeFen
             this.txtRegCode5.MaxLength = 5;
             this.txtRegCode5.Size = new System.Drawing.Size(50, 21);
             this.txtRegCode5.Text = "";
+            this.txtRegCode5.GotFocus += new System.EventHandler(this.Text_GotFocus);
             // 
             // txtRegCode4
             // 
@@ -139,6 +140,8 @@ namespace CaldeFen
             this.txtRegCode4.MaxLength = 5;
             this.txtRegCode4.Size = new System.Drawing.Size(50, 21);
             this.txtRegCode4.Text = "";
+            this.txtRegCode4.GotFocus += new System.EventHandler(this.Text_GotFocus);
+            this.txtRegCode4.TextChanged += new System.EventHandler(this.txtRegCode4_TextChanged);
             // 
             // textBox2
             // 
@@ -160,6 +163,7 @@ namespace CaldeFen
             this.txtRegCode3.MaxLength = 5;
             this.txtRegCode3.Size = new System.Drawing.Size(50, 21);
             this.txtRegCode3.Text = "";
+            this.txtRegCode3.TextChanged += new System.EventHandler(this.txtRegCode3_TextChanged);
             this.txtRegCode3.GotFocus += new System.EventHandler(this.Text_GotFocus);
             // 
             // txtRegCode2

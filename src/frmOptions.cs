@@ -198,6 +198,7 @@ namespace CaldeFen
             this.textBox1.Multiline = true;
             this.textBox1.Size = new System.Drawing.Size(321, 25);
             this.textBox1.Text = "  Options";
+            this.textBox1.GotFocus += new System.EventHandler(this.textBox1_GotFocus);
             // 
             // panel2
             // 
@@ -553,8 +554,8 @@ namespace CaldeFen
             this.cmbContacts.Items.Add("Work2 tel");
             this.cmbContacts.Items.Add("Home2 tel");
             this.cmbContacts.Items.Add("Ratio tel");
-            this.cmbContacts.Items.Add("E-mail2");
-            this.cmbContacts.Items.Add("E-mail3");
+            this.cmbContacts.Items.Add("Email2");
+            this.cmbContacts.Items.Add("Email3");
             this.cmbContacts.Items.Add("Assistant");
             this.cmbContacts.Items.Add("Assistant tel");
             this.cmbContacts.Items.Add("Birthday");
@@ -686,6 +687,7 @@ namespace CaldeFen
             this.txtConfirm.Location = new System.Drawing.Point(96, 82);
             this.txtConfirm.PasswordChar = '*';
             this.txtConfirm.Size = new System.Drawing.Size(120, 21);
+            this.txtConfirm.GotFocus += new System.EventHandler(this.txtOldPWD_GotFocus);
             this.txtConfirm.Text = "";
             // 
             // label17
@@ -700,6 +702,7 @@ namespace CaldeFen
             this.txtNewPWD.Location = new System.Drawing.Point(96, 42);
             this.txtNewPWD.PasswordChar = '*';
             this.txtNewPWD.Size = new System.Drawing.Size(120, 21);
+            this.txtNewPWD.GotFocus += new System.EventHandler(this.txtOldPWD_GotFocus);
             this.txtNewPWD.Text = "";
             // 
             // label16
@@ -714,6 +717,7 @@ namespace CaldeFen
             this.txtOldPWD.Location = new System.Drawing.Point(96, 10);
             this.txtOldPWD.PasswordChar = '*';
             this.txtOldPWD.Size = new System.Drawing.Size(120, 21);
+            this.txtOldPWD.GotFocus += new System.EventHandler(this.txtOldPWD_GotFocus);
             this.txtOldPWD.Text = "";
             // 
             // label15
