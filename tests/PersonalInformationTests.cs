@@ -147,5 +147,22 @@ namespace CaldeFen.Tests
 				}
 			}
 		}
+
+		[Fact]
+		public void EveryDefaultSortThatOptionsOffersOrdersTheList()
+		{
+			Store();
+			TestApp.OpenPim();
+			frmOptions options = new frmOptions();
+			foreach (string category in TestApp.Get<ComboBox>(new Accounts("Accounts"), "cmbNavigation").Items)
+				foreach (string item in TestApp.Get<ComboBox>(options, category == "Emergency Numbers" ? "cmbEmergency" : "cmb" + category.Replace(" ", "")).Items)
+				{
+					Global.SaveSetting(Global.GetXMLFileName(), category.Replace(" ", ""), item);
+					Accounts accounts = new Accounts(category);
+					TestApp.Call(accounts, "Accounts_Load", null, null);
+					TestApp.Type(accounts, "txtFindBy", "x");
+					accounts.Dispose();
+				}
+		}
 	}
 }
