@@ -158,7 +158,7 @@ namespace CaldeFen
 			}
 			if((PassWord = Global.GetSetting(Global.GetAppPath() + "\\reg.tmp", "PWD"))	==	"")
 			{
-				this.Close();
+				this.BeginInvoke(new MethodInvoker(this.Close));
 				frmOptions temp = new	frmOptions();
 				temp.tabControl1.SelectedIndex	=	2;
 				temp.Show();

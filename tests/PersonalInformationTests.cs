@@ -65,8 +65,15 @@ namespace CaldeFen.Tests
 		}
 
 		[Fact]
-		public void WrongPasswordIsRefused()
+		public void LoginWithoutThePasswordOpensNoRecords()
 		{
+			TestApp.Reset();
+			TestApp.Show(new frmMain());
+			TestApp.Get<MenuItem>(TestApp.OpenForm<frmMain>(), "menuPersonal").MenuItems[0].PerformClick();
+			TestApp.Pump();
+			Assert.Null(TestApp.OpenForm<Login>());
+			Assert.Equal(2, TestApp.OpenForm<frmOptions>().tabControl1.SelectedIndex);
+
 			Store("Alpha");
 			Assert.Contains("Password must be at least 8 characters long", string.Join("|", Login("wrong-password")));
 			Assert.Null(TestApp.OpenForm<Accounts>());
