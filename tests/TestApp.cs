@@ -122,8 +122,6 @@ namespace CaldeFen.Tests
 				foreach (Form form in OpenForms())
 				{
 					if (before.Contains(form) || !form.Modal) continue;
-					foreach (Control control in form.Controls)
-						if (control is Label || control.GetType().Name.Contains("Label")) texts.Add(control.Text);
 					texts.Add(MessageText(form));
 					form.DialogResult = answer;
 				}
