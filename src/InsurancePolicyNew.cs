@@ -549,30 +549,37 @@ namespace CaldeFen
             // menupUndo
             // 
             this.menupUndo.Text = "Undo";
+            this.menupUndo.Click += new System.EventHandler(this.menuUndo_Click);
             // 
             // menupRedo
             // 
             this.menupRedo.Text = "Redo";
+            this.menupRedo.Click += new System.EventHandler(this.menuRedo_Click);
             // 
             // menupCut
             // 
             this.menupCut.Text = "Cut";
+            this.menupCut.Click += new System.EventHandler(this.menuCut_Click);
             // 
             // menupCopy
             // 
             this.menupCopy.Text = "Copy";
+            this.menupCopy.Click += new System.EventHandler(this.menuCopy_Click);
             // 
             // menupPaste
             // 
             this.menupPaste.Text = "Paste";
+            this.menupPaste.Click += new System.EventHandler(this.menuPaste_Click);
             // 
             // menupClear
             // 
             this.menupClear.Text = "Clear";
+            this.menupClear.Click += new System.EventHandler(this.menuClear_Click);
             // 
             // menupSelectAll
             // 
             this.menupSelectAll.Text = "Select All";
+            this.menupSelectAll.Click += new System.EventHandler(this.menuSelectAll_Click);
             // 
             // InsurancePolicyNew
             // 

@@ -82,5 +82,22 @@ namespace CaldeFen.Tests
 				form.Dispose();
 			}
 		}
+
+		[Fact]
+		public void InsurancePolicyLongPressMenuCopiesAndPastes()
+		{
+			TestApp.Reset();
+			Form form = TestApp.Show(new InsurancePolicyNew());
+			TestApp.Type(form, "txtType", "Home");
+			TestApp.Call(form, "control_GotFocus", TestApp.Get<TextBox>(form, "txtType"), EventArgs.Empty);
+			ContextMenu menu = TestApp.Get<ContextMenu>(form, "contextMenu1");
+			menu.MenuItems[6].PerformClick();
+			menu.MenuItems[3].PerformClick();
+			Assert.Equal("Home", Clipboard.GetClipboardText());
+			TestApp.Call(form, "control_GotFocus", TestApp.Get<TextBox>(form, "txtAgent"), EventArgs.Empty);
+			menu.MenuItems[4].PerformClick();
+			Assert.Equal("Home", TestApp.Get<TextBox>(form, "txtAgent").Text);
+			form.Dispose();
+		}
 	}
 }
