@@ -233,6 +233,12 @@ namespace CaldeFen
             {
                 using (Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), "select * from EncryptInfo"))
                 {
+                    // A replaced encrypted file loses its old row, as the main window's Delete removes it.
+                    while (!rs.EOF)
+                    {
+                        if (rs.Fields["NewFileName"].Value.ToString() == OutFile) rs.Delete();
+                        else rs.MoveNext();
+                    }
                     rs.AddNew();
                     rs.Fields["ID"].Value = ID;
                     rs.Fields["OldName"].Value = FileName.Substring(FileName.LastIndexOf("\\") + 1);
@@ -244,8 +250,8 @@ namespace CaldeFen
                     rs.Fields["PWD"].Value = this.EncryptText(txtPWD.Text);
                     rs.Fields["FileInfo"].Value = "";
                     rs.Fields["FordInfo"].Value = "";
-                    rs.Fields["OldFileCreatTime"].Value = (IsFord ? Directory.GetCreationTime(FileName) : File.GetCreationTime(FileName)).ToString();
-                    rs.Fields["OldFileModifyTime"].Value = (IsFord ? Directory.GetLastWriteTime(FileName) : File.GetLastWriteTime(FileName)).ToString();
+                    rs.Fields["OldFileCreatTime"].Value = (IsFord ? Directory.GetCreationTime(FileName) : File.GetCreationTime(FileName)).ToString("yyyy-MM-dd HH:mm:ss");
+                    rs.Fields["OldFileModifyTime"].Value = (IsFord ? Directory.GetLastWriteTime(FileName) : File.GetLastWriteTime(FileName)).ToString("yyyy-MM-dd HH:mm:ss");
                     rs.Update();
                     rs.Close();
                 }
@@ -264,8 +270,8 @@ namespace CaldeFen
                 }
                 using (Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), "select * from EncryptInfo where ID=" + ID))
                 {
-                    rs.Fields["NewFileCreatTime"].Value = File.GetCreationTime(OutFile).ToString();
-                    rs.Fields["NewFileModifyTime"].Value = File.GetLastWriteTime(OutFile).ToString();
+                    rs.Fields["NewFileCreatTime"].Value = File.GetCreationTime(OutFile).ToString("yyyy-MM-dd HH:mm:ss");
+                    rs.Fields["NewFileModifyTime"].Value = File.GetLastWriteTime(OutFile).ToString("yyyy-MM-dd HH:mm:ss");
                     rs.Update();
                     rs.Close();
                 }

@@ -20,6 +20,8 @@ namespace CaldeFen.Tests
 			for (int i = 0; i < sizes.Length; i++)
 			{
 				File.WriteAllBytes(Path.Combine(dir, "file" + i), new byte[sizes[i]]);
+				// Later files are older, by years, with later months.
+				File.SetLastWriteTime(Path.Combine(dir, "file" + i), new DateTime(2011 - i, 1 + 5 * i, 1));
 				Global.OpenDilogFileName = (dir + "/file" + i).Replace('/', '\\');
 				TestApp.Call(main, "MyOpenDialog_OpenMe", null, null);
 				New encrypt = TestApp.OpenForm<New>();
@@ -63,6 +65,16 @@ namespace CaldeFen.Tests
 			TestApp.Close(options);
 			TestApp.Call(main, "frmMain_Activated", main, EventArgs.Empty);
 			Assert.Equal(new[] { "Original", "Encrypted", "Size" }, Headers(main));
+		}
+
+		[Fact]
+		public void TimeColumnsSortInTimeOrder()
+		{
+			frmMain main;
+			TestApp.Reset();
+			Global.SaveSetting(Global.GetXMLFileName(), "SortBy", "Original File Modified Time");
+			Directory.Delete(EncryptFiles(out main, 1, 1, 1), true);
+			Assert.Equal(new[] { "file2", "file1", "file0" }, Column(main, 0));
 		}
 
 		[Fact]

@@ -70,6 +70,21 @@ namespace CaldeFen.Tests
 		}
 
 		[Fact]
+		public void ReplacingAnEncryptedFileLeavesOneRowThatDecryptsTheNewContent()
+		{
+			TestApp.Reset();
+			string[] dir = TempFolder();
+			File.WriteAllText(dir[0] + "/a.txt", "first");
+			Encrypt(dir[1] + "\\a.txt", "FirstPass1", 0);
+			File.WriteAllText(dir[0] + "/a.txt", "second");
+			Assert.Contains("replace the existing file", Encrypt(dir[1] + "\\a.txt", "SecondPass2", 0));
+			Assert.Single(Rows("ID"));
+			Assert.Contains("decrypted successfully", Press(new frmDecrypt(dir[1] + "\\a.txt.enc"), "SecondPass2"));
+			Assert.Equal("second", File.ReadAllText(dir[0] + "/a.txt"));
+			Directory.Delete(dir[0], true);
+		}
+
+		[Fact]
 		public void FolderIsPackedEncryptedAndRestored()
 		{
 			TestApp.Reset();
