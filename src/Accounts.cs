@@ -978,6 +978,7 @@ namespace CaldeFen
 				default:
 					break;
 			}
+			ReloadWhenShownScreenCloses();
 		}
 
 		private void Accounts_GotFocus(object sender, System.EventArgs e)
@@ -1000,6 +1001,17 @@ namespace CaldeFen
 			// New, Edit or View windows show up here.
 			lvShow.Items.Clear();
 			FillListView(ref lvShow, Info, strOriginalSQL+strOrderBy, ref ID);
+		}
+
+		/// <summary>
+		/// On the device, closing a screen that the list opened gives the focus back to the list,
+		/// which reloads in Accounts_GotFocus; here the close of the screen just shown raises it
+		/// while the list is still open.
+		/// </summary>
+		private void ReloadWhenShownScreenCloses()
+		{
+			Form screen = Application.OpenForms[Application.OpenForms.Count - 1];
+			if(screen != this) screen.Closed += delegate { if(!IsDisposed) Accounts_GotFocus(this, EventArgs.Empty); };
 		}
 
 		private void menuItem3_Click(object sender, System.EventArgs e)
@@ -1059,6 +1071,7 @@ namespace CaldeFen
 						break;
 				}
 			}
+			ReloadWhenShownScreenCloses();
 		}
 
 		private void menuItem2_Click(object sender, System.EventArgs e)
@@ -1117,6 +1130,7 @@ namespace CaldeFen
 						break;
 				}
 			}
+			ReloadWhenShownScreenCloses();
 		}
 
 		private void menuItem4_Click(object sender, System.EventArgs e)

@@ -168,7 +168,7 @@ namespace CaldeFen
 			FillListView();
 		}
 
-		/// <summary>The list is made again whenever the window comes back, after Options, New or frmDecrypt.</summary>
+		/// <summary>The list is made again whenever the window comes back, after Options, New or frmDecrypt; here their close raises it.</summary>
 		private void frmMain_Activated(object sender, System.EventArgs e)
 		{
 			FillListView();
@@ -220,6 +220,7 @@ namespace CaldeFen
 		{
 			if (Global.OpenDilogFileName == "") return;
 			New temp = new New(Global.OpenDilogFileName);
+			temp.Closed += new EventHandler(this.frmMain_Activated);
 			temp.Show();
 		}
 
@@ -227,6 +228,7 @@ namespace CaldeFen
 		{
 			if (lvShow.SelectedIndices.Count == 0) return;
 			frmDecrypt temp = new frmDecrypt((string)ID[lvShow.SelectedIndices[0]]);
+			temp.Closed += new EventHandler(this.frmMain_Activated);
 			temp.Show();
 		}
 
@@ -263,6 +265,7 @@ namespace CaldeFen
 		private void menuOptions_Click(object sender, System.EventArgs e)
 		{
 			frmOptions	temp	=	new frmOptions();
+			temp.Closed += new EventHandler(this.frmMain_Activated);
 			temp.Show();
 		}
 

@@ -29,8 +29,6 @@ namespace CaldeFen.Tests
 				TestApp.AnsweringMessageBoxes(DialogResult.OK, () => TestApp.Call(encrypt, "btnOK_Click", encrypt, EventArgs.Empty));
 				TestApp.Close(encrypt);
 			}
-			// Xvfb has no window focus: the main window gets it back as the focus event would give it.
-			TestApp.Call(main, "frmMain_Activated", main, EventArgs.Empty);
 			return dir;
 		}
 
@@ -63,7 +61,6 @@ namespace CaldeFen.Tests
 			frmOptions options = TestApp.OpenForm<frmOptions>();
 			TestApp.Get<CheckBox>(options, "chbKeySize").Checked = false;
 			TestApp.Close(options);
-			TestApp.Call(main, "frmMain_Activated", main, EventArgs.Empty);
 			Assert.Equal(new[] { "Original", "Encrypted", "Size" }, Headers(main));
 		}
 
@@ -91,7 +88,6 @@ namespace CaldeFen.Tests
 			TestApp.Type(decrypt, "txtPWD", Password);
 			TestApp.AnsweringMessageBoxes(DialogResult.OK, () => TestApp.Call(decrypt, "btnOK_Click", decrypt, EventArgs.Empty));
 			TestApp.Close(decrypt);
-			TestApp.Call(main, "frmMain_Activated", main, EventArgs.Empty);
 			Assert.Equal(new byte[10], File.ReadAllBytes(Path.Combine(dir, "file0")));
 			Assert.Equal(new[] { "file1", "file2" }, Column(main, 0));
 

@@ -141,18 +141,35 @@ namespace CaldeFen.Tests
 				Assert.Empty(Shown(accounts));
 				TestApp.Call(accounts, "toolBar1_ButtonClick", accounts, new ToolBarButtonClickEventArgs(TestApp.Get<ToolBarButton>(accounts, "tbNew")));
 				TestApp.Close(TestApp.OpenForms().Find(f => f.Visible && f.GetType().Name == category + "New"));
-				// Xvfb has no window focus: the list gets it back as the focus event would give it.
-				TestApp.Call(accounts, "Accounts_GotFocus", accounts, EventArgs.Empty);
 				Assert.Single(Shown(accounts));
-				TestApp.Get<ListView>(accounts, "lvShow").Items[0].Selected = true;
 				foreach (string[] button in new[] { new[] { "tbView", "View" }, new[] { "tbEdit", "Edit" } })
 				{
+					TestApp.Get<ListView>(accounts, "lvShow").Items[0].Selected = true;
 					TestApp.Call(accounts, "toolBar1_ButtonClick", accounts, new ToolBarButtonClickEventArgs(TestApp.Get<ToolBarButton>(accounts, button[0])));
 					Form screen = TestApp.OpenForms().Find(f => f.Visible && f.GetType().Name == category + button[1]);
 					Assert.NotNull(screen);
 					TestApp.Close(screen);
 				}
 			}
+		}
+
+		[Fact]
+		public void AModifiedRecordShowsInTheListOnceItsScreenCloses()
+		{
+			Store("Alpha", "Beta");
+			Login(Password);
+			Accounts accounts = TestApp.OpenForm<Accounts>();
+			ListView list = TestApp.Get<ListView>(accounts, "lvShow");
+			list.Items[0].Selected = true;
+			TestApp.Call(accounts, "toolBar1_ButtonClick", accounts, new ToolBarButtonClickEventArgs(TestApp.Get<ToolBarButton>(accounts, "tbEdit")));
+			AccountsEdit edit = TestApp.OpenForm<AccountsEdit>();
+			TestApp.Type(edit, "txtBank", "Gamma");
+			TestApp.Close(edit);
+			Assert.Equal(new[] { "Beta", "Gamma" }, Shown(accounts));
+
+			list.Items[1].Selected = true;
+			TestApp.Call(accounts, "toolBar1_ButtonClick", accounts, new ToolBarButtonClickEventArgs(TestApp.Get<ToolBarButton>(accounts, "tbView")));
+			Assert.Equal("Gamma", TestApp.Get<TextBox>(TestApp.OpenForm<AccountsView>(), "txtBank").Text);
 		}
 
 		[Fact]
