@@ -143,7 +143,7 @@ namespace CaldeFen
 			using(FileStream				stream					=	File.OpenRead(Global.GetAppPath() + "\\reg.tmp"))
 			{
 				System.Text.Encoding		encoding				=	System.Text.Encoding.ASCII;
-				byte[]						buffer					=	new Byte[4096];
+				byte[]						buffer					=	new Byte[stream.Length];
 				stream.Read(buffer, 0, (int)stream.Length);
 
 				char[]						cBuffer					=	new char[encoding.GetCharCount(buffer, 0, buffer.Length)];

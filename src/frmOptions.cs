@@ -1088,7 +1088,7 @@ namespace CaldeFen
                 using (System.IO.FileStream fs = System.IO.File.OpenRead(Global.GetAppPath() + @"\reg.tmp"))
                 {
                     System.Text.Encoding enc = System.Text.Encoding.ASCII;
-                    byte[] data = new byte[4096];
+                    byte[] data = new byte[fs.Length];
                     fs.Read(data, 0, (int)fs.Length);
                     char[] chr = new char[enc.GetCharCount(data, 0, data.Length)];
                     enc.GetChars(data, 0, data.Length, chr, 0);

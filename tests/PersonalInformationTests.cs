@@ -65,6 +65,16 @@ namespace CaldeFen.Tests
 		}
 
 		[Fact]
+		public void LoginReadsARegistrationFileOfOver4096Bytes()
+		{
+			Store("Alpha");
+			Program.SaveRegistration("OwerName", new string('A', 5000));
+			Login(Password);
+			Assert.Equal(new[] { "Alpha" }, Shown(TestApp.OpenForm<Accounts>()));
+			Assert.False(File.Exists(Path.Combine(TestApp.Dir, "reg.tmp")));
+		}
+
+		[Fact]
 		public void LoginWithoutThePasswordOpensNoRecords()
 		{
 			TestApp.Reset();
