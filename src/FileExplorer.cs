@@ -199,7 +199,7 @@ namespace CaldeFen
 		{
 			if(Moving==true)
 			{
-				this.picSplitter.Top=e.Y;
+				this.picSplitter.Top=e.Y-4;
 			}
 		}
 		private void FileExplorer_MouseUp(object sender,System.Windows.Forms.MouseEventArgs e)
@@ -300,6 +300,7 @@ namespace CaldeFen
 				}
 				catch(Exception)
 				{
+					al.Clear();
 				}
 			}
 		}
@@ -348,10 +349,8 @@ namespace CaldeFen
 				lvi.SubItems.Add(((sFile)o).Modified);
 				//设置一个路径的图标
 				string tmp="";
-				// A name without a dot is treated as a folder and gets a trailing backslash so the
-				// shell returns a folder icon; this test looks at the whole path, dots in parent
-				// folders included.
-				if(((sFile)o).FullName.IndexOf(".")==-1)
+				// A folder gets a trailing backslash so the shell returns a folder icon.
+				if(((sFile)o).Type=="Folder")
 				{
 					tmp=((sFile)o).FullName+@"\";
 				}
@@ -387,7 +386,7 @@ namespace CaldeFen
 		{
 			try
 			{
-				if(lvFiles.SelectedIndices.Count >=0)
+				if(lvFiles.SelectedIndices.Count >0)
 				{
 					frmDecrypt d = new frmDecrypt(((sFile)FilesInfo[lvFiles.SelectedIndices[0]]).FullName);
 					d.Show();
@@ -467,7 +466,7 @@ namespace CaldeFen
 				lvi.SubItems.Add(((sFile)o).Modified);
 				//设置一个路径的图标
 				string tmp="";
-				if(((sFile)o).FullName.IndexOf(".")==-1)
+				if(((sFile)o).Type=="Folder")
 				{
 					tmp=((sFile)o).FullName+@"\";
 				}

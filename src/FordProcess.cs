@@ -122,10 +122,12 @@ namespace CaldeFen
 			try
 			{
 				Recordset rs=null;
-					rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL);
+				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				{
 					rs.Fields["FordInfo"].Value = MakeFileAboutFords();
 					rs.Update();
 					rs.Close();
+				}
 			}
 			catch(Exception e)
 			{
@@ -137,10 +139,12 @@ namespace CaldeFen
 			try
 			{
 				Recordset rs=null;
-					rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL);
+				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				{
 					rs.Fields["FileInfo"].Value = MakeFileAboutFiles();
 					rs.Update();
 					rs.Close();
+				}
 			}
 			catch(Exception e)
 			{
@@ -251,13 +255,15 @@ namespace CaldeFen
 			try
 			{	
 				Recordset rs=null;
-					rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL);
+				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				{
 					using(FileStream fs = File.OpenRead(this._logFileName))
 					{
 						rs.Fields["FileSize"].Value= fs.Length.ToString();
 					}
 					rs.Update();
 					rs.Close();
+				}
 			}
 			catch(Exception e)
 			{
@@ -327,10 +333,12 @@ namespace CaldeFen
 			try
 			{
 				Recordset rs=null;
-					rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL);
+				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				{
 					XmlDocument tmpDoc = new XmlDocument();
 					tmpDoc.Load(new StringReader(rs.Fields[(IsFile)?"FileInfo":"FordInfo"].Value.ToString()));
 					return tmpDoc;
+				}
 			}
 			catch(Exception e)
 			{

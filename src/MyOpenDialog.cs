@@ -214,7 +214,7 @@ namespace CaldeFen
 		private void FileExplorer_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(this.Moving)
-				this.picSplitter.Top = e.Y;
+				this.picSplitter.Top = e.Y - 4;
 		}
 
 		private void FileExplorer_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
@@ -313,6 +313,7 @@ namespace CaldeFen
 				}
 				catch(Exception)
 				{
+					al.Clear();
 					;
 				}
 			}
@@ -360,9 +361,8 @@ namespace CaldeFen
 				lvi.SubItems.Add(((sFile)o).Type);
 				lvi.SubItems.Add(((sFile)o).Modified);
 				string fn="";
-				// A name with no dot is treated as a folder and gets a trailing backslash so it is
-				// shown with the folder icon.
-				if(((sFile)o).FullName.IndexOf(".")==-1)
+				// A folder gets a trailing backslash so it is shown with the folder icon.
+				if(((sFile)o).Type=="Folder")
 				{
 					fn=((sFile)o).FullName+"\\";
 				}
@@ -449,7 +449,7 @@ namespace CaldeFen
 				lvi.SubItems.Add(((sFile)o).Type);
 				lvi.SubItems.Add(((sFile)o).Modified);
 				string fn="";
-				if(((sFile)o).FullName.IndexOf(".")==-1)
+				if(((sFile)o).Type=="Folder")
 				{
 					fn=((sFile)o).FullName+"\\";
 				}

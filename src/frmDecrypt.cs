@@ -180,7 +180,7 @@ namespace CaldeFen
                 }
                 Recordset tem_rs = null;
                 string strSQL = "select * from EncryptInfo where NewFileName='" + txtFileName.Text.Replace("'", "''") + "'";
-                tem_rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), strSQL);
+                using (tem_rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), strSQL))
                 if (!tem_rs.EOF)
                 {
                     txtFileName.Text = tem_rs.Fields["NewFileName"].Value.ToString();
@@ -202,6 +202,7 @@ namespace CaldeFen
             }
             catch (Exception)
             {
+                MessageBox.Show("The record could not be read.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
 
         }
@@ -279,18 +280,19 @@ namespace CaldeFen
                     {
                         Cursor.Current = Cursors.Default;
                     }
+                    MessageBox.Show("The file could not be decrypted.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
             else
             {
                 try
                 {
+                    CaldeFen.EncodeAndDecodeFile aef = new EncodeAndDecodeFile(txtFileName.Text.Trim(), Global.GetAppPath() + "\\bitchsuckitdown.txt", txtPWD.Text, this.GetKeySize(lblKeyLength.Text));
+                    aef.Decrypt(this.FileLength);
                     if (Directory.Exists(txtOutFile.Text))
                     {
                         Directory.Delete(txtOutFile.Text, true);
                     }
-                    CaldeFen.EncodeAndDecodeFile aef = new EncodeAndDecodeFile(txtFileName.Text.Trim(), Global.GetAppPath() + "\\bitchsuckitdown.txt", txtPWD.Text, this.GetKeySize(lblKeyLength.Text));
-                    aef.Decrypt(this.FileLength);
                     FordProcess fp = new FordProcess(txtOutFile.Text.Trim(), Global.GetAppPath() + "\\bitchsuckitdown.txt");
                     fp.logFileToFord("select * from EncryptInfo where ID=" + ID);
                     File.Delete(txtFileName.Text.Trim());
@@ -304,10 +306,12 @@ namespace CaldeFen
                 }
                 catch (Exception)
                 {
+                    File.Delete(Global.GetAppPath() + "\\bitchsuckitdown.txt");
                     if (Cursor.Current != null)
                     {
                         Cursor.Current = Cursors.Default;
                     }
+                    MessageBox.Show("The file could not be decrypted.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
                 }
             }
         }
@@ -316,8 +320,11 @@ namespace CaldeFen
         {
             ulong f_size = 0;
             ulong freeBytes = 0, total = 0, totalFree = 0;
-            string drive = OutputFileName.Substring(0, OutputFileName.LastIndexOf("\\"));
-            GetDiskFreeSpaceEx(drive, ref freeBytes, ref total, ref totalFree);
+            string drive = OutputFileName.Substring(0, OutputFileName.LastIndexOf("\\") + 1);
+            if (!GetDiskFreeSpaceEx(drive, ref freeBytes, ref total, ref totalFree))
+            {
+                return true;
+            }
             using (FileStream fs = File.OpenRead(FileName))
             {
                 f_size = (ulong)fs.Length;

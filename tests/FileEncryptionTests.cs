@@ -19,10 +19,11 @@ namespace CaldeFen.Tests
 			return new[] { unix, unix.Replace('/', '\\') };
 		}
 
-		static string Press<T>(T form, string password) where T : Form
+		static string Press<T>(T form, string password, string outFile = null) where T : Form
 		{
 			TestApp.Show(form);
 			TestApp.Type(form, "txtPWD", password);
+			if (outFile != null) TestApp.Type(form, "txtOutFile", outFile);
 			string messages = string.Join("|", TestApp.AnsweringMessageBoxes(DialogResult.OK, () => TestApp.Call(form, "btnOK_Click", form, EventArgs.Empty)));
 			TestApp.Close(form);
 			return messages;
@@ -101,6 +102,36 @@ namespace CaldeFen.Tests
 			for (int i = 0; i < files.Length; i++) Assert.Equal(new string((char)('a' + i), 4000 * i + 7), File.ReadAllText(dir[0] + files[i]));
 			Assert.True(Directory.Exists(dir[0] + "/pack/empty"));
 			Assert.Empty(Rows("ID"));
+			Directory.Delete(dir[0], true);
+		}
+
+		[Fact]
+		public void DecryptionThatFailsSaysSoAndLeavesNoTempFile()
+		{
+			TestApp.Reset();
+			string[] dir = TempFolder();
+			File.WriteAllText(dir[0] + "/note.txt", "plain");
+			Encrypt(dir[1] + "\\note.txt", "file-pass", 0);
+			Directory.CreateDirectory(dir[0] + "/note.txt");
+			string messages = Press(new frmDecrypt(dir[1] + "\\note.txt.enc"), "file-pass");
+			Assert.Contains("could not be decrypted", messages);
+			Assert.DoesNotContain("successfully", messages);
+			Assert.True(File.Exists(dir[0] + "/note.txt.enc"));
+
+			Directory.CreateDirectory(dir[0] + "/pack");
+			File.WriteAllText(dir[0] + "/pack/a.txt", "in a folder");
+			Encrypt(dir[1] + "\\pack", "folder-pass", 0);
+			File.WriteAllText(dir[0] + "/pack", "a file in the way");
+			string[] appFiles = Directory.GetFiles(Global.GetAppPath());
+			messages = Press(new frmDecrypt(dir[1] + "\\pack.enc"), "folder-pass");
+			Assert.Contains("could not be decrypted", messages);
+			Assert.DoesNotContain("successfully", messages);
+			Assert.Subset(new HashSet<string>(appFiles), new HashSet<string>(Directory.GetFiles(Global.GetAppPath())));
+			Assert.Equal(2, Rows("ID").Count);
+
+			// An output name with no backslash in it, as a path written with slashes.
+			Assert.Contains("decrypted successfully", Press(new frmDecrypt(dir[1] + "\\note.txt.enc"), "file-pass", dir[0] + "/plain.txt"));
+			Assert.Equal("plain", File.ReadAllText(dir[0] + "/plain.txt"));
 			Directory.Delete(dir[0], true);
 		}
 
