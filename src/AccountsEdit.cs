@@ -498,7 +498,7 @@ namespace CaldeFen
 			{
 				using (Recordset rs =	dbaccess.QueryTheRecords(Global.GetAppPath()+"\\PIM.tmp", "select * from Accounts where ID=" + _ID))
 				{
-					rs.Fields["ID"].Value = (object)(dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath()+"\\PIM.tmp", "select ID from Accounts order by ID desc")+1);
+					rs.Fields["ID"].Value = (object)_ID;
 					// Values are trimmed before storing, so surrounding spaces typed by the user
 					// are not kept.
 					rs.Fields["Bank"].Value = (object)this.txtBank.Text.Trim();
@@ -514,6 +514,7 @@ namespace CaldeFen
 			}
 			catch (Exception e)
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 
@@ -622,7 +623,7 @@ namespace CaldeFen
 				menuUndo.Enabled=(stkUndo.Count==1)?false:true;
 			}
 
-			// ic counts snapshots pushed here, and im records ic at the last undo. im < ic means
+			// ic counts snapshots pushed, and im records ic at the last undo. im < ic means
 			// something was edited after undoing, so redo history is dropped. Example: load
 			// (ic=1), edit and open the menu (ic=2), undo (ic=im=1). Opening the menu again keeps
 			// redo; another edit makes ic=2 and clears it.
@@ -752,13 +753,13 @@ namespace CaldeFen
 			((TextBox)sender).ContextMenu=contextMenu1;
 			Snapshot snapshot;
 			thisControl=(TextBox)sender;
-			// This push does not advance ic.
 			if(!CompareSnapshot((Snapshot)stkUndo.Peek()))
 			{
 				snapshot=new Snapshot();
 				setSnapshot(ref snapshot);
 				snapshot.tbfocused=(TextBox)sender;
 				stkUndo.Push(snapshot);
+				ic++;
 			}
 
 			int item_height = pnlDetails.Top; 

@@ -487,6 +487,7 @@ namespace CaldeFen
 			}
 			catch (Exception e)
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 		#endregion
@@ -571,7 +572,7 @@ namespace CaldeFen
 				menuUndo.Enabled=(stkUndo.Count==1)?false:true;
 			}
 
-			// ic counts snapshots pushed here, and im records ic at the last undo. im < ic means
+			// ic counts snapshots pushed, and im records ic at the last undo. im < ic means
 			// something was edited after undoing, so redo history is dropped. Example: load
 			// (ic=1), edit and open the menu (ic=2), undo (ic=im=1). Opening the menu again keeps
 			// redo; another edit makes ic=2 and clears it.
@@ -700,13 +701,13 @@ namespace CaldeFen
 			((TextBox)sender).ContextMenu=contextMenu1;
 			Snapshot snapshot;
 			thisControl=(TextBox)sender;
-			// This push does not advance ic.
 			if(!CompareSnapshot((Snapshot)stkUndo.Peek()))
 			{
 				snapshot=new Snapshot();
 				setSnapshot(ref snapshot);
 				snapshot.tbfocused=(TextBox)sender;
 				stkUndo.Push(snapshot);
+				ic++;
 			}
 
 			int item_height = pnlDetails.Top; 

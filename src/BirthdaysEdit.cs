@@ -47,8 +47,8 @@ namespace CaldeFen
 		private System.Windows.Forms.TextBox txtName;
 		private System.Windows.Forms.Label label1;
 		/// <summary>
-		/// ic counts snapshots pushed by Load and the two menu popups, less one per undo; im is set
-		/// to ic by each undo, so im &lt; ic means a snapshot was pushed after the last undo.
+		/// ic counts snapshots pushed by Load, focus and the two menu popups, less one per undo; im is
+		/// set to ic by each undo, so im &lt; ic means a snapshot was pushed after the last undo.
 		/// </summary>
 		private int ic = 0;
 		private int im = 0;
@@ -374,7 +374,7 @@ namespace CaldeFen
 			txtBirthday.Text = sp.Birthday;
 			txtGiftidea.Text = sp.Giftidea;
 			txtNotes.Text = sp.Notes;
-			vScrollBar.Value = sp.ScrollValue;
+			vScrollBar.Value = Math.Min(vScrollBar.Maximum, sp.ScrollValue);
 		}
 		/// <summary>
 		/// Only the texts are compared, so scrolling or moving focus alone never creates an undo
@@ -441,7 +441,7 @@ namespace CaldeFen
 			}
 			catch (System.Exception)
 			{
-				// Any database failure drops the changes silently and the form still closes.
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				return;
 			}
 		}
@@ -645,13 +645,13 @@ namespace CaldeFen
 			inputPanel2.Enabled = true;
 			((TextBox)sender).ContextMenu = this.contextMenu1;
 			this.thisControl = (TextBox)sender;
-			// This push records the newly focused box but does not change ic.
 			if (!CompareSnapshot((SnapShotBirthdays)stkUndo.Peek()))
 			{
 				SnapShotBirthdays sp = new SnapShotBirthdays();
 				setSnapshot(ref sp);
 				sp.tbfocused = (TextBox)sender;
 				stkUndo.Push(sp);
+				ic++;
 			}
 		}
 		private void BirthdaysEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)

@@ -101,8 +101,8 @@ namespace CaldeFen
 		private System.Windows.Forms.MenuItem menupClear;
 		private System.Windows.Forms.MenuItem menupSelectAll;
 		/// <summary>
-		/// ic counts snapshots pushed at load and by the menu popups, less one per undo; im is set
-		/// to ic by each undo, so im &lt; ic means a snapshot was pushed after the last undo.
+		/// ic counts snapshots pushed at load, on focus and by the menu popups, less one per undo; im
+		/// is set to ic by each undo, so im &lt; ic means a snapshot was pushed after the last undo.
 		/// </summary>
 		private int ic = 0;
 		private int im = 0;
@@ -1070,7 +1070,7 @@ namespace CaldeFen
 			this.txtSpouse.Text = sp.Spouse;
 			this.txtChildren.Text = sp.Children;
 			this.txtNotes.Text = sp.Notes;
-			this.vScrollBar.Value = sp.ScrollValue;
+			this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
 		}
 		/// <summary>
 		/// Only the text fields are compared, so scrolling or moving focus alone never adds an undo
@@ -1206,8 +1206,6 @@ namespace CaldeFen
 		}
 		private void SaveRecordertoDB()
 		{
-			// Any error while opening or writing is swallowed, so closing goes on whether or not
-			// the row was stored.
 			try
 			{
 				using (Recordset rstContact = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from Contacts where ID=" + _ID))
@@ -1247,6 +1245,7 @@ namespace CaldeFen
 			}
 			catch (Exception)
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 		private void LoadRecordFromDB()
@@ -1486,13 +1485,13 @@ namespace CaldeFen
 			this.inputPanel2.Enabled = true;
 			((TextBox)sender).ContextMenu = this.contextMenu1;
 			thisControl = (TextBox)sender;
-			// This push leaves ic unchanged.
 			if (!CompareSnapshot((SnapShotContact)this.stkUndo.Peek()))
 			{
 				SnapShotContact sp = new SnapShotContact();
 				this.setSnapshot(ref sp);
 				sp.tbfocused = (TextBox)sender;
 				this.stkUndo.Push(sp);
+				ic++;
 			}
 			if (thisControl == this.txtNotes)
 				return;

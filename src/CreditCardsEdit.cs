@@ -348,7 +348,7 @@ namespace CaldeFen
 			this.txtCardnum.Text = sp.Cardnum;
 			this.txtServicephon.Text = sp.Servicephone;
 			this.txtNotes.Text = sp.Notes;
-			this.vScrollBar.Value = sp.ScrollValue;
+			this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
 		}
 		private bool CompareSnapshot(SnapShotCreditCards sp)
 		{
@@ -405,8 +405,7 @@ namespace CaldeFen
 
 		private void LoadRecorderFromDB()
 		{
-			// Any failure is swallowed, and the fields stay as built, empty, with nothing shown to
-			// the user.
+			// On a failure the fields stay as built, empty, and the user is told.
 			try
 			{ 
 				
@@ -427,6 +426,7 @@ namespace CaldeFen
 			}
 			catch(Exception)
 			{
+				MessageBox.Show("The record could not be read.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 			
 		}
@@ -435,8 +435,7 @@ namespace CaldeFen
 		{	
 			try
 			{ 	
-				// Values are trimmed before writing. Failures are swallowed and the dialog still
-				// closes.
+				// Values are trimmed before writing.
 				using(Recordset db=dbaccess.QueryTheRecords(Global.GetAppPath()+"\\PIM.tmp","select * from CreditCards where ID=" + _ID +""))
 				{
 					db.Fields["Bank"].Value = this.txtBank.Text.Trim();
@@ -452,7 +451,7 @@ namespace CaldeFen
 			}
 			catch(Exception)
 			{
-				
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 
@@ -717,9 +716,8 @@ namespace CaldeFen
 			((TextBox)sender).ContextMenu = this.contextMenu1;
 			
 			thisControl = (TextBox)sender;
-			// A snapshot is pushed when the fields differ from the top of the undo stack, but ic
-			// is not advanced here. So a focus change alone never makes im < ic and never clears
-			// the redo stack.
+			// A snapshot is pushed when the fields differ from the top of the undo stack, and ic
+			// is advanced, so an edit captured after an undo clears the redo stack.
 			if (!CompareSnapshot((SnapShotCreditCards)stkUndo.Peek()))
 			{
 				SnapShotCreditCards statement;
@@ -727,6 +725,7 @@ namespace CaldeFen
 				setSnapshot(ref statement);
 				statement.tbfocused = (TextBox)sender;
 				this.stkUndo.Push(statement);
+				ic++;
 			}
 			// The panel is scrolled so the focused box stays above the input panel. In portrait,
 			// txtServicephon gives 145 + 20 + 26 = 191 > 170, so Top = 164 - 145 - 20 - 25 = -26

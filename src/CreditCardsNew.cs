@@ -442,7 +442,7 @@ namespace CaldeFen
             this.txtServicephon.Text=sp.Servicephone;
             this.txtNotes.Text=sp.Notes;
             // Setting Value also moves the panel through ValueChanged.
-            this.vScrollBar.Value=sp.ScrollValue;
+            this.vScrollBar.Value=Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
         }
 
         /// <summary>
@@ -509,6 +509,7 @@ namespace CaldeFen
             }
             catch (Exception)
             {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -763,6 +764,7 @@ namespace CaldeFen
                 setSnapshot(ref sp);
                 sp.tbfocused=((TextBox)sender);
                 stkUndo.Push(sp);
+                ic++;
             }
 
             // to record the position of the pnlDetails. when resize, we will use this position to replace it.

@@ -524,7 +524,7 @@ namespace CaldeFen {
             txtInfophone.Text = sp.Infophone; 
             txtNotes.Text = sp.Notes; 
             // Assigning Value raises ValueChanged, which repositions pnlDetails.
-            vScrollBar.Value = sp.ScrollValue;
+            vScrollBar.Value = Math.Min(vScrollBar.Maximum, sp.ScrollValue);
         }
 
         /// <summary>
@@ -596,8 +596,8 @@ namespace CaldeFen {
         private void LoadRecorderFormDB() {
             try {
                 using (Recordset rs = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from DriverLicenses where ID=" + _ID)) {
-                    // The header box shows the owner with two leading spaces. It is filled only
-                    // here, at load.
+                    // The header box shows the owner with two leading spaces. It is filled here, at
+                    // load, and again when Landscape lays the form out.
                     this.textBox1.Text = "  " + rs.Fields["Owner"].Value.ToString(); 
                     this.txtOwner.Text = rs.Fields["Owner"].Value.ToString(); 
                     this.txtLicense.Text = rs.Fields["License"].Value.ToString(); 
@@ -634,6 +634,7 @@ namespace CaldeFen {
                 }
             }
             catch (System.Exception) {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -719,9 +720,9 @@ namespace CaldeFen {
                 this.menuUndo.Enabled = stkUndo.Count != 1;
             }
 
-            // ic is raised by every snapshot pushed in Load and in the two menu popups, and
-            // lowered by each undo. im holds ic as it was at the last undo. When a popup has
-            // pushed a new snapshot since then, ic exceeds im and the redo entries are dropped,
+            // ic is raised by every snapshot pushed in Load, on focus and in the two menu popups,
+            // and lowered by each undo. im holds ic as it was at the last undo. When a new
+            // snapshot has been pushed since then, ic exceeds im and the redo entries are dropped,
             // because they no longer follow from the current text.
             if (im < ic) {
                 while (stkRedo.Count != 0) {
@@ -864,13 +865,12 @@ namespace CaldeFen {
             ((System.Windows.Forms.TextBox)sender).ContextMenu = this.contextMenu1;
             thisControl = ((System.Windows.Forms.TextBox)sender);
             SnapShotDriverLicenes sp;
-            // This snapshot is pushed without incrementing ic, so focusing another box after an
-            // edit records an undo step but does not by itself discard the redo stack.
             if (!(CompareSnapshot((SnapShotDriverLicenes)stkUndo.Peek()))) {
                 sp = new SnapShotDriverLicenes();
                 setSnapshot(ref sp);
                 sp.tbfocused = ((System.Windows.Forms.TextBox)sender);
                 stkUndo.Push(sp);
+                ic++;
             }
 
             int topMove = this.pnlDetails.Top;
@@ -1037,7 +1037,8 @@ namespace CaldeFen {
             this.textBox1.Location = new System.Drawing.Point(-1, 0);
             this.textBox1.Multiline = true;
             this.textBox1.Size = new System.Drawing.Size(321, 25);
-            this.textBox1.Text = "";
+            this.textBox1.Text = "  " + this.txtOwner.Text;
+            this.textBox1.GotFocus -= new System.EventHandler(this.textBox1_GotFocus);
             this.textBox1.GotFocus += new System.EventHandler(this.textBox1_GotFocus);
             this.ClientSize = new System.Drawing.Size(642, 433);
 		}

@@ -507,7 +507,7 @@ namespace CaldeFen
             txtIssuer.Text = sp.Issuer;
             txtInfophone.Text = sp.Infophone;
             txtNotes.Text = sp.Notes;
-            vScrollBar.Value = sp.ScrollValue;
+            vScrollBar.Value = Math.Min(vScrollBar.Maximum, sp.ScrollValue);
         }
 
         private bool CompareSnapshot( SnapShotDriverLicenes sp )
@@ -542,8 +542,6 @@ namespace CaldeFen
 
         private void SaveRecordertoDB()
         {
-            // Any failure here is swallowed, so closing goes ahead even when the record was not
-            // stored.
             try
             {
                 using (Recordset recNew = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from DriverLicenses"))
@@ -567,6 +565,7 @@ namespace CaldeFen
             }
             catch (System.Exception)
             {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
         #region Event Handling
@@ -865,6 +864,7 @@ namespace CaldeFen
                 setSnapshot( ref snapshot );
                 snapshot.tbfocused = (TextBox)sender;
                 stkUndo.Push(snapshot);
+                ic++;
             }
 
             // Keeps the focused box above the on-screen keyboard by scrolling the details panel.

@@ -50,6 +50,22 @@ namespace CaldeFen.Tests
 		}
 
 		[Fact]
+		public void AccountsEditSavesTheChangeUnderTheRecordsOwnId()
+		{
+			TestApp.Reset();
+			TestApp.OpenPim();
+			Insert("insert into Accounts (ID, Bank) values (3, 'Old bank')");
+			Insert("insert into Accounts (ID, Bank) values (4, 'Other bank')");
+			AccountsEdit edit = TestApp.Show(new AccountsEdit("3"));
+			TestApp.Type(edit, "txtBank", "New bank");
+			TestApp.Close(edit);
+
+			var rows = TestApp.Rows("select * from Accounts order by ID", "ID", "Bank");
+			Assert.Equal(new[] { "3", "4" }, new[] { rows[0]["ID"], rows[1]["ID"] });
+			Assert.Equal(new[] { "New bank", "Other bank" }, new[] { rows[0]["Bank"], rows[1]["Bank"] });
+		}
+
+		[Fact]
 		public void EmergencyNumbersEditShowsTheStoredRecordAndSavesTheChange()
 		{
 			TestApp.Reset();
