@@ -406,7 +406,8 @@ namespace CaldeFen
             txtDrugscopay.Text = sp.Drugscopay;
             txtPharmacies.Text = sp.Pharmacies;
             txtNotes.Text = sp.Notes;
-            vScrollBar.Value = sp.ScrollValue;
+            // A value stored in landscape can pass the portrait Maximum, so it is held to it.
+            vScrollBar.Value = Math.Min(vScrollBar.Maximum, sp.ScrollValue);
         }
 
         /// <summary>
@@ -445,8 +446,8 @@ namespace CaldeFen
 
         private void LoadRecorderFormDB()
         {
-            // Any failure is swallowed. A failure part-way leaves the earlier fields filled and
-            // the rest blank.
+            // A failure is reported. A failure part-way leaves the earlier fields filled and the
+            // rest blank.
             try
             {
                 // _ID is an int, so only digits reach the query text.
@@ -470,13 +471,14 @@ namespace CaldeFen
             }
             catch (Exception)
             {
+                MessageBox.Show("The record could not be read.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
 
         private void SaveRecordertoDB()
         {
-            // Updates only the row selected by ID and inserts nothing. Failures are swallowed, so
-            // a close can lose edits silently.
+            // Updates only the row selected by ID and inserts nothing. A failure is reported, and
+            // the form still closes.
             try
             {
                 using (InTheHand.AdoceNet.Recordset r = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from HealthInsurance where ID=" + _ID))
@@ -498,6 +500,7 @@ namespace CaldeFen
             }
             catch (Exception)
             {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -541,22 +544,23 @@ namespace CaldeFen
         }
 
 		/// <summary>
-		/// txtNotes routes its KeyDown here too, so Enter in the notes closes the form, and closing
-		/// saves the record.
+		/// txtNotes routes its KeyDown here too. Enter closes the form, and closing saves the
+		/// record, except in the notes, where Enter starts a new line.
 		/// </summary>
 		private void frmNew_KeyDown(object sender, KeyEventArgs e)
 		{
 			switch (e.KeyCode)
 			{
 				case Keys.Up:
-					// Each press moves one SmallChange (26).
-					vScrollBar.Value-=26;
+					// Each press moves one SmallChange (26), held to the bar's range.
+					vScrollBar.Value=Math.Max(vScrollBar.Minimum, vScrollBar.Value-26);
 					break;
 				case Keys.Down:
-					vScrollBar.Value+=26;
+					vScrollBar.Value=Math.Min(vScrollBar.Maximum, vScrollBar.Value+26);
 					break;
 				case Keys.Enter:
-					this.Close();
+					if (sender != txtNotes)
+						this.Close();
 					break;
 				case Keys.Left:
 					break;
@@ -751,20 +755,19 @@ namespace CaldeFen
             ((TextBox)sender).ContextMenu = contextMenu1;
             thisControl = (TextBox)sender;
             SnapShotHealthInsurance sp;
-            // Pushes without ic++, so an entry made here does not by itself clear the redo
-            // history.
+            // Raises ic like the popups, so the next popup clears the redo history.
             if (!CompareSnapshot((SnapShotHealthInsurance)stkUndo.Peek()))
             {
                 sp = new SnapShotHealthInsurance();
                 setSnapshot(ref sp);
                 sp.tbfocused = (TextBox)sender;
                 stkUndo.Push(sp);
+                ic++;
             }
 
             int ptp = pnlDetails.Top;
-            // Portrait when the screen is taller than wide; a square screen takes the landscape
-            // branch here, while Resize treats it as portrait.
-            if (Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+            // Portrait unless the screen is wider than tall, as Resize decides it.
+            if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
             {
                 if (thisControl.Top + thisControl.Height + ptp > 170)
                 {
@@ -792,6 +795,7 @@ namespace CaldeFen
 
         private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            this.inputPanel2.Enabled = false;
             // An all-blank record is not saved. Otherwise a blank plan name is stored as
             // "Unnamed".
             if (!IsEmptyRecord())

@@ -525,9 +525,9 @@ namespace CaldeFen
             this.txtDrugscopay.Text = sp.Drugscopay;
             this.txtPharmacies.Text = sp.Pharmacies;
             this.txtNotes.Text = sp.Notes;
-            // The value must lie between the bar's current Minimum and Maximum. It also raises
-            // ValueChanged, which moves the panel to the stored position.
-            this.vScrollBar.Value = sp.ScrollValue;
+            // A value stored in landscape can pass the portrait Maximum, so it is held to the
+            // bar's current Maximum. It also raises ValueChanged, which moves the panel.
+            this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
         }
         /// <summary>
         /// Only the text fields are compared. The scroll position and focused box are ignored, so
@@ -588,8 +588,7 @@ namespace CaldeFen
         private void SaveRecordertoDB()
         {
 
-            // Any error while opening or writing is swallowed, so closing goes on whether or not
-            // the row was stored.
+            // Any error while opening or writing is reported, and closing goes on.
             try
             {
                 using (InTheHand.AdoceNet.Recordset RsNewAccount = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from HealthInsurance"))
@@ -615,6 +614,7 @@ namespace CaldeFen
             }
             catch (Exception)
             {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
 
@@ -659,8 +659,8 @@ namespace CaldeFen
         //User Buttons
         private void frmNew_KeyDown(object sender, KeyEventArgs e)
         {
-            // txtNotes also routes KeyDown here, so arrow keys and Enter typed in the notes box
-            // act on the form as well.
+            // txtNotes also routes KeyDown here, so arrow keys typed in the notes box act on the
+            // form as well. Enter there starts a new line.
             switch (e.KeyCode)
             {
                 case Keys.Up:
@@ -673,7 +673,8 @@ namespace CaldeFen
                     break;
                 case Keys.Enter:
                     // Closing raises AccountsNew_Closing, which saves any non-empty record.
-                    base.Close();
+                    if (sender != this.txtNotes)
+                        base.Close();
                     break;
                 case Keys.Left:
                     break;
@@ -874,12 +875,13 @@ namespace CaldeFen
                 this.setSnapshot(ref s);
                 s.tbfocused = (TextBox)sender;
                 this.stkUndo.Push(s);
+                ic++;
             }
 
             // move panel to focused control
             int dh = pnlDetails.Top;
 
-            if (Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+            if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
             {
                 // If the bottom of the focused box, offset by the panel's current position, lies
                 // below 170, the panel shifts so that bottom sits at 164. For txtPharmacies (top
@@ -907,6 +909,7 @@ namespace CaldeFen
 
         private void AccountsNew_Closing(object sender, CancelEventArgs e)
         {
+            this.inputPanel2.Enabled = false;
             if (!IsEmptyRecord())
             {
                 // A record with other fields filled but no plan is saved under the name "Unnamed".

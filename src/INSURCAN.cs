@@ -676,7 +676,8 @@ namespace CaldeFen
             this.txtCovered.Text = sp.Covered;
             this.txtNotes.Text = sp.Notes;
 
-            this.vScrollBar.Value = sp.ScrollValue;
+            // A value stored in landscape can pass the portrait Maximum, so it is held to it.
+            this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
 
 
         }
@@ -814,7 +815,10 @@ namespace CaldeFen
                     r.Close();
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception)
+            {
+                MessageBox.Show("The record could not be read.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+            }
         }
 
         private void SaveRecordertoDB()
@@ -845,7 +849,10 @@ namespace CaldeFen
                     r.Close();
                 }
             }
-            catch (System.Exception) { }
+            catch (System.Exception)
+            {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
+            }
         }
 
         private void frmNewRecord_Load(object sender, System.EventArgs e)
@@ -896,18 +903,19 @@ namespace CaldeFen
             switch (e.KeyCode)
             {
                 // Enter closes the form, which saves through the Closing handler. The notes box
-                // sends its KeyDown here as well.
+                // sends its KeyDown here as well, where Enter starts a new line instead.
                 case Keys.Enter:
-                    this.Close();
+                    if (sender != this.txtNotes)
+                        this.Close();
                     break;
 
                 case Keys.Up:
                     // Arrow keys move the panel by 26 pixels, the same as the scroll bar's
-                    // SmallChange. The scroll bar rejects values outside its range.
-                    this.vScrollBar.Value -= 26;
+                    // SmallChange, held to the scroll bar's range.
+                    this.vScrollBar.Value = Math.Max(this.vScrollBar.Minimum, this.vScrollBar.Value - 26);
                     break;
                 case Keys.Down:
-                    this.vScrollBar.Value += 26;
+                    this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, this.vScrollBar.Value + 26);
                     break;
 
                 case Keys.Left:
@@ -1121,11 +1129,11 @@ namespace CaldeFen
                 setSnapshot(ref sp);
                 sp.tbfocused = (TextBox)sender;
                 stkUndo.Push(sp);
+                ic++;
             }
             int scrolltop = this.pnlDetails.Top;
-            // Portrait is treated as width less than height. A square screen takes the landscape
-            // branch here, and Portrait() in the resize handler.
-            if (Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+            // Portrait is treated as width not greater than height, as in the resize handler.
+            if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
             {
                 // Portrait only scrolls when the box's bottom edge, measured from the tab page,
                 // would pass 170 pixels. Boxes already in view leave the scroll position alone.
@@ -1160,6 +1168,7 @@ namespace CaldeFen
 
         private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            inputPanel2.Enabled = false;
             // A form left with all fields empty is not written back. Otherwise a missing Insured
             // gets a placeholder before saving.
             if (IsEmptyRecord() == false)

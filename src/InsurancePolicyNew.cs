@@ -657,7 +657,8 @@ namespace CaldeFen
 
 
 			txtNotes.Text=sp.Notes;
-			vScrollBar.Value=sp.ScrollValue;
+			// A value stored in landscape can pass the portrait Maximum, so it is held to it.
+			vScrollBar.Value=Math.Min(vScrollBar.Maximum, sp.ScrollValue);
 
 			
 			
@@ -815,8 +816,7 @@ namespace CaldeFen
 		{
             
 
-            // Any exception while saving is caught and ignored, so the form closes even when no
-            // row was written.
+            // Any exception while saving is caught and reported, and the form still closes.
             try
             {
 
@@ -863,6 +863,7 @@ namespace CaldeFen
             }
             catch (Exception)
             { 
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
 
 		}
@@ -919,7 +920,9 @@ namespace CaldeFen
 					break;
 				case Keys.Enter:
 					// Enter closes the form, and closing saves the record if any field is filled.
-					this.Close();
+					// In the notes box Enter starts a new line.
+					if(sender!=txtNotes)
+						this.Close();
 					break;
 				case Keys.Left:
 					break;
@@ -1136,12 +1139,12 @@ namespace CaldeFen
                 setSnapshot(ref sp);
                 sp.tbfocused = (TextBox)sender;
                 stkUndo.Push(sp);
+                ic++;
             }
 
             int iTop = pnlDetails.Top;
-            // A square screen counts as landscape here, while the Resize handler needs width
-            // strictly greater than height to pick landscape.
-            if (Screen.PrimaryScreen.Bounds.Width >= Screen.PrimaryScreen.Bounds.Height)
+            // Landscape only when width is greater than height, as in the Resize handler.
+            if (Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height)
             {
                 // Scrolls only when the focused box's bottom edge, measured against the visible
                 // area, would pass 90 pixels in landscape. The input panel covers the rest.
@@ -1173,6 +1176,7 @@ namespace CaldeFen
 
         private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
+            this.inputPanel2.Enabled = false;
             // Nothing is written when every field is empty. Text with only spaces still counts as
             // filled, although it is trimmed to empty when saved.
             if (!IsEmptyRecord())
