@@ -592,9 +592,9 @@ namespace CaldeFen
 				case Keys.Down:
 					vScrollBar.Value = Math.Min(vScrollBar.Maximum, vScrollBar.Value + 26);
 					break;
-				// Enter closes the form, which saves through the Closing handler.
+				// Enter closes the form, which saves through the Closing handler; in the notes it starts a new line.
 				case Keys.Enter:
-					this.Close();
+					if (sender != this.txtNotes) this.Close();
 					break;
 			}
 		}

@@ -1330,8 +1330,8 @@ namespace CaldeFen
 		}
 
 		/// <summary>
-		/// txtNotes routes its KeyDown here too, so Enter in the notes closes the form, and closing
-		/// saves the record.
+		/// txtNotes routes its KeyDown here too; Enter there starts a new line, elsewhere it closes the
+		/// form, and closing saves the record.
 		/// </summary>
 		private void frmNew_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -1345,7 +1345,7 @@ namespace CaldeFen
 					this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, this.vScrollBar.Value + 26);
 					break;
 				case Keys.Enter:
-					this.Close();
+					if (sender != this.txtNotes) this.Close();
 					break;
 				case Keys.Left:
 				case Keys.Right:

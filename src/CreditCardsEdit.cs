@@ -497,8 +497,7 @@ namespace CaldeFen
 	
 
 		/// <summary>
-		/// Also wired to txtNotes. Enter there closes the dialog, and so saves, instead of adding a
-		/// line.
+		/// Also wired to txtNotes. Enter there adds a line; elsewhere it closes the dialog, and so saves.
 		/// </summary>
 		private void frmNew_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e)
 		{
@@ -509,7 +508,7 @@ namespace CaldeFen
 				// stays in range.
 				case Keys.Up:{this.vScrollBar.Value = Math.Max(this.vScrollBar.Minimum, this.vScrollBar.Value - 26);break;}
 				case Keys.Down:{this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, this.vScrollBar.Value + 26);break;}
-				case Keys.Enter:{this.Close();break;}
+				case Keys.Enter:{if (sender != this.txtNotes) this.Close();break;}
 				case Keys.Left:case Keys.Right:{break;}
 			}
 		}

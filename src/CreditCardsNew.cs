@@ -567,8 +567,8 @@ namespace CaldeFen
                     }
                 case Keys.Enter:
                     {
-                        // Enter closes the form, and closing saves a non-empty record.
-                        this.Close();
+                        // Enter closes the form, and closing saves a non-empty record; in the notes it starts a new line.
+                        if (sender != this.txtNotes) this.Close();
                         break;
                     }
                 case Keys.Left:

@@ -684,11 +684,11 @@ namespace CaldeFen {
                 case System.Windows.Forms.Keys.Down:
                     this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, this.vScrollBar.Value + 26);
                     break;
-                // txtNotes also routes KeyDown here, so Return or Up/Down pressed in the notes box
-                // closes the form or scrolls the details panel as well. Closing triggers the save
-                // in AccountsNew_Closing.
+                // txtNotes also routes KeyDown here, so Up/Down pressed in the notes box scrolls the
+                // details panel as well; Return there starts a new line, elsewhere it closes the
+                // form. Closing triggers the save in AccountsNew_Closing.
                 case System.Windows.Forms.Keys.Return:
-                    this.Close();
+                    if (sender != this.txtNotes) this.Close();
                     break;
                 case System.Windows.Forms.Keys.Left:
                     break;

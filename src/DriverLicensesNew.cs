@@ -628,10 +628,10 @@ namespace CaldeFen
                     vScrollBar.Value = Math.Min(vScrollBar.Maximum, vScrollBar.Value + 26);
                     break;
                 // Closing the form runs the Closing handler, which saves the record. This handler
-                // is also attached to the Notes box, so Enter there closes the form as well.
+                // is also attached to the Notes box, where Enter starts a new line instead.
                 case Keys.Enter:
                     {
-                        this.Close();
+                        if (sender != this.txtNotes) this.Close();
                     }
                     break;
                 case Keys.Left:
