@@ -767,7 +767,7 @@ namespace CaldeFen
 			// landscape), the panel is moved so that edge sits at 139 (59). Example, portrait:
 			// Customer service (top 160, height 21) gives Top = 164-160-21-25 = -42 and a scroll
 			// value of 42.
-			if(Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+			if(Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
 				if((thisControl.Top+thisControl.Height+item_height) > 170)
 				{

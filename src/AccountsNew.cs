@@ -715,7 +715,7 @@ namespace CaldeFen
 			// landscape), the panel is moved so that edge sits at 164 (84). Example, portrait:
 			// Customer service (top 160, height 21) gives Top = 164-160-21 = -17 and a scroll
 			// value of 17.
-			if(Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+			if(Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
 				if((thisControl.Top+thisControl.Height+item_height) > 170)
 				{

@@ -1424,7 +1424,7 @@ namespace CaldeFen
 			int dh = pnlDetails.Top;
 			// A box whose bottom lies below 170 (90 in landscape) in the page is brought up so its
 			// bottom sits at 164 (84); setting Value moves the panel through ValueChanged.
-			if (Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+			if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
 				if ((thisControl.Top + thisControl.Height + dh) > 170)
 					this.vScrollBar.Value = thisControl.Top + thisControl.Height - 164;

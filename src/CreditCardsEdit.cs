@@ -731,7 +731,7 @@ namespace CaldeFen
 			// and Value = 26.
 			int CaptionH = this.pnlDetails.Top;
 
-			if (Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+			if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
 				
 					if (thisControl.Top + thisControl.Height + CaptionH > 170)

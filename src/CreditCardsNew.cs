@@ -771,7 +771,7 @@ namespace CaldeFen
             int cur=this.pnlDetails.Top;
 
             // get the screen orientation
-            if (Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height)
+            if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
             {
                 if ((this.thisControl.Top+this.thisControl.Height + cur) > 170)
                 {

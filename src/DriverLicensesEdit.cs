@@ -874,12 +874,11 @@ namespace CaldeFen {
             }
 
             int topMove = this.pnlDetails.Top;
-            // Portrait means width strictly less than height, so a square screen uses the
-            // landscape thresholds here, while the Resize handler treats a square screen as
-            // portrait. The check uses the control's bottom edge in tab coordinates. For example,
+            // A square screen uses the portrait thresholds, as the Resize handler lays it out
+            // in portrait. The check uses the control's bottom edge in tab coordinates. For example,
             // txtInfophone at scroll 0 gives 191 + 20 + 25 = 236, which is over 170, so the panel
             // is moved up.
-            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width < System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height) {
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height) {
                 if (thisControl.Top + thisControl.Height + topMove > 170) {
                     pnlDetails.Top = 140 + 24 - thisControl.Top - thisControl.Height - 25;
                     vScrollBar.Value = -pnlDetails.Top;

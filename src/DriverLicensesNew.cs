@@ -872,7 +872,7 @@ namespace CaldeFen
             // bottom is 211, which is past 170; the panel moves to 164 - 191 - 20 = -47 and the
             // scroll value becomes 47.
             int Y = this.pnlDetails.Top;
-			if( Screen.PrimaryScreen.Bounds.Width < Screen.PrimaryScreen.Bounds.Height )
+			if( Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height )
 			{
 				if( thisControl.Top + thisControl.Height + Y > (170) )
 				{
