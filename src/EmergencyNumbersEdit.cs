@@ -46,8 +46,8 @@ namespace CaldeFen
 		private System.Windows.Forms.TextBox textBox1;
 		private System.Windows.Forms.TextBox textBox2;
 		/// <summary>
-		/// Counts snapshots pushed by Load and the two menu popups, less one per undo. The popups
-		/// compare it with im to tell a fresh edit from an undo.
+		/// Counts snapshots pushed by Load, the focus handler and the two menu popups, less one per
+		/// undo. The popups compare it with im to tell a fresh edit from an undo.
 		/// </summary>
 		private int ic=0;
 		/// <summary>
@@ -359,7 +359,7 @@ namespace CaldeFen
             txtName.Text = sp.Name;
             txtPhonenum.Text = sp.Birthday;
 			txtNotes.Text = sp.Notes;
-            vScrollBar.Value = sp.ScrollValue;
+            vScrollBar.Value = Math.Max(vScrollBar.Minimum, Math.Min(vScrollBar.Maximum, sp.ScrollValue));
 		}
 		/// <summary>
 		/// Only the three texts are compared, so scrolling or moving focus alone never creates an
@@ -419,7 +419,7 @@ namespace CaldeFen
 			}
 			catch (System.Exception)
 			{
-				// Any database failure drops the changes silently and the form still closes.
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				return;
 			}
 		}
@@ -648,7 +648,7 @@ namespace CaldeFen
 			inputPanel2.Enabled=true;
 			((TextBox)sender).ContextMenu=this.contextMenu1;
 			this.thisControl=(TextBox)sender;
-			// This push records the newly focused box but does not change ic.
+			// This push records the newly focused box and, as a fresh edit, raises ic.
 			if (!CompareSnapshot((SnapShotBirthdays)stkUndo.Peek())) 
 			{
 				// Push a new Snapshot.
@@ -656,6 +656,7 @@ namespace CaldeFen
 				setSnapshot(ref sp);
 				sp.tbfocused=(TextBox)sender;
 				stkUndo.Push(sp);
+				ic++;
 			}		
 		}
 		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)

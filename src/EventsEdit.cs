@@ -471,7 +471,7 @@ namespace CaldeFen
 			txtLocation.Text = sp.Location;
 			txtInfoPhonenum.Text = sp.InfoPhonenum;
 			txtNotes.Text = sp.Notes;
-			vScrollBar.Value = sp.ScrollValue;
+			vScrollBar.Value = Math.Max( vScrollBar.Minimum, Math.Min( vScrollBar.Maximum, sp.ScrollValue ) );
 		}
 
 		/// <summary>
@@ -569,6 +569,7 @@ namespace CaldeFen
 			}
 			catch ( System.Exception )
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 
@@ -827,14 +828,15 @@ namespace CaldeFen
 			( (TextBox)sender ).ContextMenu = this.contextMenu1;
 			this.thisControl = (TextBox)sender;
 			SnapShotEvents sp;
-			// Unlike the menu popups, this push does not advance ic, so it does not by itself
-			// clear the redo stack.
+			// Like the menu popups, this push advances ic, so the next popup clears the redo
+			// stack.
 			if ( !( CompareSnapshot( (SnapShotEvents)this.stkUndo.Peek() ) ) )
 			{
 				sp = new SnapShotEvents();
 				setSnapshot( ref sp );
 				sp.tbfocused = ( (TextBox)sender );
 				this.stkUndo.Push( sp );
+				ic++;
 			}
 			int i = this.pnlDetails.Top;
 			// A square screen counts as landscape here but as portrait in EventsEdit_Resize.

@@ -49,8 +49,8 @@ namespace CaldeFen
 		private System.Windows.Forms.MenuItem menupSelectAll;
 		private System.Windows.Forms.MenuItem menuSelectAll;
 		/// <summary>
-		/// ic counts snapshots pushed at load and by the menu popups, minus undos. im holds ic as
-		/// it was after the last undo.
+		/// ic counts snapshots pushed at load, by the focus handler and by the menu popups, minus
+		/// undos. im holds ic as it was after the last undo.
 		/// </summary>
 		private int ic = 0;
 		private int im = 0;
@@ -424,7 +424,7 @@ namespace CaldeFen
 			txtLocation.Text=sp.Location;
 			txtInfoPhonenum.Text=sp.InfoPhonenum;
 			txtNotes.Text=sp.Notes;
-			vScrollBar.Value=sp.ScrollValue;
+			vScrollBar.Value=Math.Max(vScrollBar.Minimum,Math.Min(vScrollBar.Maximum,sp.ScrollValue));
 		}
 		private bool CompareSnapshot(SnapShotEvents sp)
 		{
@@ -453,7 +453,6 @@ namespace CaldeFen
 
 		private void SaveRecordertoDB()
 		{
-			// Any database exception is swallowed, so the form still closes.
 			try
 			{
 				using (Recordset rs = dbaccess.QueryTheRecords(Global.GetAppPath ()+ "\\" +"PIM" +".tmp" ,"select * from Events"))
@@ -475,6 +474,7 @@ namespace CaldeFen
 			}
 			catch(Exception)
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 
@@ -733,6 +733,7 @@ namespace CaldeFen
 				this.setSnapshot(ref sp);
 				sp.tbfocused=(TextBox)sender;
 				this.stkUndo.Push(sp);
+				this.ic++;
 
 			}
 			int iScrollValue=this.pnlDetails.Top;
