@@ -627,8 +627,9 @@ namespace CaldeFen
 					vScrollBar.Value = Math.Min( vScrollBar.Maximum, vScrollBar.Value + this.vScrollBar.SmallChange );
 					break;
 				case System.Windows.Forms.Keys.Enter:
-					// Enter closes the form, and closing triggers the save in AccountsNew_Closing.
-					this.Close();
+					// Enter closes the form, and closing triggers the save in AccountsNew_Closing; in
+					// the notes it starts a new line.
+					if ( sender != this.txtNotes ) this.Close();
 					break;
 				case System.Windows.Forms.Keys.Left:
 					break;
@@ -839,8 +840,8 @@ namespace CaldeFen
 				ic++;
 			}
 			int i = this.pnlDetails.Top;
-			// A square screen counts as landscape here but as portrait in EventsEdit_Resize.
-			if ( ( Screen.PrimaryScreen.Bounds.Width >= Screen.PrimaryScreen.Bounds.Height ) )
+			// A square screen counts as portrait, as in EventsEdit_Resize.
+			if ( ( Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height ) )
 			{
 				// Landscape Mode
 				if ( thisControl.Top + thisControl.Height + i > 90 )

@@ -525,9 +525,9 @@ namespace CaldeFen
 					this.vScrollBar.Value=Math.Min(this.vScrollBar.Maximum,this.vScrollBar.Value+26);
 					break;
 				// Enter closes the form, which saves in Closing. This handler is also attached to
-				// txtNotes, so Enter there closes the form too.
+				// txtNotes, where Enter starts a new line instead.
 				case Keys.Enter:
-					this.Close();
+					if(sender!=this.txtNotes) this.Close();
 					break;
 				case Keys.Left:
 					break;
@@ -739,7 +739,7 @@ namespace CaldeFen
 			int iScrollValue=this.pnlDetails.Top;
 			// Auto-scrolling applies only in landscape, the only orientation where the scroll bar
 			// is visible.
-			if(Screen.PrimaryScreen.Bounds.Width<Screen.PrimaryScreen.Bounds.Height) return;
+			if(Screen.PrimaryScreen.Bounds.Width<=Screen.PrimaryScreen.Bounds.Height) return;
 			if(this.thisControl.Top+this.thisControl.Height+iScrollValue>90)
 			{
 				// In landscape, if the focused field's bottom edge lies below 90 px of visible
