@@ -39,7 +39,7 @@ namespace CaldeFen
         private Label label1;
         private Label label2;
         /// <summary>
-        /// ic counts undo snapshots pushed by the popups and by Load, and undo decrements it. im
+        /// ic counts undo snapshots pushed by Load, the popups and on focus; undo decrements it. im
         /// records ic at the last undo. When a new snapshot makes ic exceed im, the redo stack is
         /// emptied.
         /// </summary>
@@ -385,7 +385,7 @@ namespace CaldeFen
             this.txtInfophone.Text = sp.Infophone;
             this.txtNotes.Text = sp.Notes;
             // Setting Value raises ValueChanged, which also moves the panel.
-            this.vScrollBar.Value = sp.ScrollValue;
+            this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
         }
 
         /// <summary>
@@ -451,8 +451,8 @@ namespace CaldeFen
             try
             {
                 string connString = Global.GetAppPath() + @"\PIM.tmp";
-                // Only the row returned for _ID is updated. If none exists, the exception is
-                // swallowed and nothing is saved.
+                // Only the row returned for _ID is updated. If none exists, nothing is saved and
+                // a warning is shown.
                 using (Recordset rs = dbaccess.QueryTheRecords(connString, "select * from Memberships where ID=" + _ID.ToString()))
                 {
                     // Values are trimmed on save but not on load.
@@ -470,6 +470,7 @@ namespace CaldeFen
             }
             catch (Exception)
             {
+                MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
             }
         }
         private void frmNewRecord_Load(object sender, EventArgs e)
@@ -705,13 +706,14 @@ namespace CaldeFen
             
 
             thisControl = (TextBox)sender;
-            // A snapshot is pushed here without incrementing ic.
+            // A snapshot pushed here raises ic, so the next popup drops the redo history.
             if (!CompareSnapshot((SnapShotDriverLicenes)stkUndo.Peek()))
             {
                 SnapShotDriverLicenes sp2 = new SnapShotDriverLicenes();
                 setSnapshot(ref sp2);
                 sp2.tbfocused = (TextBox)sender;
                 stkUndo.Push(sp2);
+                ic++;
 
             }
             // adjust is the panel's current offset, so Top + Height + adjust is the box's bottom
@@ -720,7 +722,7 @@ namespace CaldeFen
 
             // Portrait leaves more room above the input panel than landscape, hence the 170 versus
             // 90 thresholds.
-            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width < System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
             {
                 if (thisControl.Top + thisControl.Height + adjust > 170)
                 {
@@ -755,7 +757,7 @@ namespace CaldeFen
             if (!IsEmptyRecord())
             {
                 // The Owner column is never saved blank if anything else was entered.
-                if (this.txtOwner.Text == "")
+                if (this.txtOwner.Text.Trim() == "")
                 {
                     this.txtOwner.Text = "Unnamed";
                 }

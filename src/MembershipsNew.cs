@@ -487,7 +487,7 @@ namespace CaldeFen
 			txtIssuer.Text = sp.Issuer;
 			txtInfophone.Text = sp.Infophone;
 			txtNotes.Text = sp.Notes;
-			this.vScrollBar.Value = sp.ScrollValue;
+			this.vScrollBar.Value = Math.Min(vScrollBar.Maximum, sp.ScrollValue);
 
 		}
 		private bool CompareSnapshot(SnapShotDriverLicenes sp)
@@ -596,8 +596,7 @@ namespace CaldeFen
 			}
 			catch(Exception)
 			{
-				// Any exception during the save is swallowed here, so nothing is reported and the
-				// form still closes without the record.
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 				return;
 			}
 		}
@@ -859,18 +858,18 @@ namespace CaldeFen
 			inputPanel2.Enabled = true;
 			((TextBox)sender).ContextMenu = contextMenu1;
 			thisControl = (TextBox)sender;
-			// Snapshots taken on focus do not advance ic, so they alone never clear the redo
-			// history.
+			// Snapshots taken on focus advance ic too, so the next popup clears the redo history.
 			if (!CompareSnapshot((SnapShotDriverLicenes)stkUndo.Peek())) 
 			{
 				SnapShotDriverLicenes sp = new SnapShotDriverLicenes ();
 				this.setSnapshot(ref sp);
 				sp.tbfocused = (TextBox)sender;
 				stkUndo.Push(sp);
+				ic ++;
 			}
 			#region
 			int pnlTop = pnlDetails.Top;
-			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width < System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
+			if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
 			{
 				// Portrait: when the box's bottom edge, in tab coordinates, passes 170, scroll so
 				// it sits at 164. For txtInfophone (Top 186, Height 20) with the panel at 0, 206 >
@@ -900,7 +899,7 @@ namespace CaldeFen
 			// Nothing is stored when every field is empty. A blank owner is saved as "Unnamed".
 			if (!IsEmptyRecord()) 
 			{
-				if (this.txtOwner.Text == "") 
+				if (this.txtOwner.Text.Trim() == "") 
 				{
 					this.txtOwner.Text = "Unnamed";
 				}

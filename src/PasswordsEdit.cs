@@ -16,7 +16,7 @@ namespace CaldeFen
 		private int _ID;
 		private int OriginalHeight;
 		/// <summary>
-		/// ic rises with each snapshot pushed from the load or a menu popup and falls on undo; im
+		/// ic rises with each snapshot pushed on load, popup or focus and falls on undo; im
 		/// is set to ic on undo. When ic passes im, a new edit came after the last undo and the
 		/// redo stack is dropped.
 		/// </summary>
@@ -404,7 +404,7 @@ namespace CaldeFen
 			txtPassword.Text = sp.Passsword;
 			txtAccess.Text = sp.Access;
 			txtNotes.Text = sp.Notes;
-			vScrollBar.Value = sp.ScrollValue;
+			vScrollBar.Value = Math.Min(vScrollBar.Maximum, sp.ScrollValue);
 		}
 		
 		/// <summary>
@@ -438,7 +438,7 @@ namespace CaldeFen
 		{
 			try
 			{
-				// Errors are swallowed so closing the form always goes ahead.
+				// On an error a warning is shown and closing the form still goes ahead.
 				using (Recordset rd = dbaccess.QueryTheRecords(Global.GetAppPath()+"\\PIM.tmp", "select * from Passwords where ID=" + _ID))
 				{
 					rd.Fields["Description"].Value = txtDescription.Text.Trim();
@@ -452,6 +452,7 @@ namespace CaldeFen
 			}
 			catch (Exception)
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}			
 		}
 
@@ -521,11 +522,11 @@ namespace CaldeFen
 			{
 				// 26 matches the scroll bar's SmallChange.
 				case Keys.Up:
-					vScrollBar.Value -= 26;
+					vScrollBar.Value = Math.Max(vScrollBar.Minimum, vScrollBar.Value - 26);
 					break;
 
 				case Keys.Down:	
-					vScrollBar.Value += 26;
+					vScrollBar.Value = Math.Min(vScrollBar.Maximum, vScrollBar.Value + 26);
 					break;
 
 				case Keys.Enter:
@@ -685,13 +686,14 @@ namespace CaldeFen
 			((TextBox)sender).ContextMenu = contextMenu1;      
 			// Cut, copy, paste, clear and select all act on this box.
 			thisControl = (TextBox)sender;
-			// Unlike the menu popups, this push leaves ic unchanged.
+			// Like the menu popups, this push raises ic.
 			if(!CompareSnapshot((SnapShotPasswords)stkUndo.Peek()))
 			{
 				SnapShotPasswords	snap = new SnapShotPasswords();
 				setSnapshot(ref snap);
 				snap.tbfocused = (TextBox)sender;
 				stkUndo.Push(snap);
+				ic++;
 			}
 		}
 		
@@ -700,7 +702,7 @@ namespace CaldeFen
 			if(!IsEmptyRecord())
 			{
 				// A non-empty record is never saved with a blank user name.
-				if(txtUsername.Text == "")
+				if(txtUsername.Text.Trim() == "")
 					txtUsername.Text = "Unnamed";
 
 				SaveRecordertoDB();

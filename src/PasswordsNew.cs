@@ -311,7 +311,7 @@ namespace CaldeFen
 			this.txtPassword.Text = sp.Passsword;
 			this.txtAccess.Text = sp.Access;
 			this.txtNotes.Text = sp.Notes;
-			this.vScrollBar.Value = sp.ScrollValue;
+			this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, sp.ScrollValue);
 		}
 		private bool CompareSnapshot(SnapShotPasswords sp)
 		{
@@ -362,6 +362,7 @@ namespace CaldeFen
 			}
 			catch (Exception)
 			{
+				MessageBox.Show("The record could not be saved.", "Warning", MessageBoxButtons.OK, MessageBoxIcon.Exclamation, MessageBoxDefaultButton.Button1);
 			}
 		}
 
@@ -566,13 +567,14 @@ namespace CaldeFen
 				setSnapshot(ref sp);
 				sp.tbfocused = (TextBox)sender;
 				this.stkUndo.Push(sp);
+				this.ic++;
 			}
 		}
 		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (!this.IsEmptyRecord())
 			{
-				if (txtUsername.Text == "")
+				if (txtUsername.Text.Trim() == "")
 					txtUsername.Text = "Unnamed";					
 				this.SaveRecordertoDB();
 			}
@@ -704,7 +706,6 @@ namespace CaldeFen
 			this.label5.Size = new System.Drawing.Size(56, 24);
 			this.txtNotes.Location = new System.Drawing.Point(11, 146);
 			this.txtNotes.Size = new System.Drawing.Size(208, 128);
-			this.txtNotes.Text = "";
 			this.label4.Location = new System.Drawing.Point(15, 122);
 			this.label4.Size = new System.Drawing.Size(56, 24);
 			this.txtPassword.Location = new System.Drawing.Point(73, 62);
