@@ -521,9 +521,9 @@ namespace CaldeFen
                     vScrollBar.Value = Math.Min(vScrollBar.Maximum, vScrollBar.Value + 26);
                     break;
                 // Enter closes the form, and Closing then saves the record. This handler is also
-                // wired to txtNotes, so Enter there closes too.
+                // wired to txtNotes, where Enter starts a new line instead.
                 case Keys.Enter:
-                    this.Close();
+                    if (sender != this.txtNotes) this.Close();
                     break;
             }
         }

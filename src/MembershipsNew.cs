@@ -657,8 +657,8 @@ namespace CaldeFen
 					break;
 				case Keys.Enter:
 					// Enter closes the form, which saves through the Closing handler. This handler
-					// is also wired to the notes box, so Enter there closes the form too.
-					this.Close();
+					// is also wired to the notes box, where Enter starts a new line instead.
+					if (sender != this.txtNotes) this.Close();
 					break;
 				default:
 					break;
