@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using CaldeFen;
 using Xunit;
@@ -21,15 +19,6 @@ namespace CaldeFen.Tests
 			foreach (string table in new[] { "HealthInsurance", "InsurancePolicy" })
 				dbaccess.ExeCommand(Path.Combine(TestApp.Dir, "PIM.tmp"), "insert into " + table + " (ID) values (1)");
 			return new Form[] { new HealthInsuranceNew(), new HealthInsuranceEdit("1"), new InsurancePolicyNew(), new InsurancePolicyEdit("1") };
-		}
-
-		static readonly FieldInfo Bounds = typeof(Screen).GetField("bounds", BindingFlags.Instance | BindingFlags.NonPublic);
-
-		/// <summary>Turns the screen to the given size and raises the screen's Resize handler.</summary>
-		static void Turn(Form form, int width, int height)
-		{
-			Bounds.SetValue(Screen.PrimaryScreen, new Rectangle(0, 0, width, height));
-			TestApp.Call(form, form.GetType().Name + "_Resize", form, EventArgs.Empty);
 		}
 
 		static void Popup(Form form)
@@ -102,11 +91,11 @@ namespace CaldeFen.Tests
 					TextBox first = TestApp.Get<TextBox>(form, Fields[2 * i]);
 					VScrollBar bar = TestApp.Get<VScrollBar>(form, "vScrollBar");
 					TestApp.Call(form, "control_GotFocus", first, EventArgs.Empty);
-					Turn(form, 320, 240);
+					TestApp.Turn(form, 320, 240);
 					bar.Value = bar.Maximum;
 					first.Text = "One";
 					Popup(form);
-					Turn(form, 240, 320);
+					TestApp.Turn(form, 240, 320);
 					first.Text = "Two";
 					Popup(form);
 					TestApp.Call(form, "menuUndo_Click", form, EventArgs.Empty);
@@ -115,7 +104,7 @@ namespace CaldeFen.Tests
 					form.Dispose();
 				}
 			}
-			finally { Bounds.SetValue(Screen.PrimaryScreen, new Rectangle(0, 0, 240, 320)); }
+			finally { TestApp.TurnBack(); }
 		}
 
 		[Fact]
@@ -126,13 +115,13 @@ namespace CaldeFen.Tests
 			{
 				foreach (Form form in new[] { forms[2], forms[3] })
 				{
-					Turn(TestApp.Show(form), 240, 240);
+					TestApp.Turn(TestApp.Show(form), 240, 240);
 					TestApp.Call(form, "control_GotFocus", TestApp.Get<TextBox>(form, "txtNotCovered"), EventArgs.Empty);
 					Assert.InRange(TestApp.Get<VScrollBar>(form, "vScrollBar").Value, 1, 170);
 					form.Dispose();
 				}
 			}
-			finally { Bounds.SetValue(Screen.PrimaryScreen, new Rectangle(0, 0, 240, 320)); }
+			finally { TestApp.TurnBack(); }
 		}
 	}
 }

@@ -1,7 +1,5 @@
 using System;
-using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using CaldeFen;
 using Xunit;
@@ -25,16 +23,6 @@ namespace CaldeFen.Tests
 			TestApp.Call(form, handler, form, EventArgs.Empty);
 		}
 
-		// Mono keeps the screen's size in a private field: the device turned or a square screen
-		// stand in for it here, and the form lays itself out again as on the device.
-		static readonly FieldInfo Bounds = typeof(Screen).GetField("bounds", BindingFlags.Instance | BindingFlags.NonPublic);
-
-		static void Turn(Form form, int width, int height)
-		{
-			Bounds.SetValue(Screen.PrimaryScreen, new Rectangle(0, 0, width, height));
-			TestApp.Call(form, form.GetType().Name + "_Resize", form, EventArgs.Empty);
-		}
-
 		[Fact]
 		public void UndoAndRedoFollowRotationScrollingAndNewEdits()
 		{
@@ -47,7 +35,7 @@ namespace CaldeFen.Tests
 				foreach (Form form in new Form[] { new MembershipsNew(), new MembershipsEdit("1"), new PasswordsNew(), new PasswordsEdit("1") })
 					UndoAndRedo(form);
 			}
-			finally { Bounds.SetValue(Screen.PrimaryScreen, new Rectangle(0, 0, 240, 320)); }
+			finally { TestApp.TurnBack(); }
 		}
 
 		static void UndoAndRedo(Form form)
@@ -65,12 +53,12 @@ namespace CaldeFen.Tests
 			Assert.Equal(0, bar.Value);
 
 			// Scrolled down in landscape, then turned back to portrait.
-			Turn(form, 320, 240);
+			TestApp.Turn(form, 320, 240);
 			TestApp.Type(form, "txtNotes", "note");
 			first.Text = "A";
 			for (int i = 0; i < 7; i++) Key(form, Keys.Down);
 			Menu(form, "menuEdit_Popup");
-			Turn(form, 240, 320);
+			TestApp.Turn(form, 240, 320);
 			Assert.Equal("note", TestApp.Get<TextBox>(form, "txtNotes").Text);
 			Menu(form, "menuUndo_Click");
 			Menu(form, "menuRedo_Click");
@@ -98,7 +86,7 @@ namespace CaldeFen.Tests
 				{
 					TestApp.Show(form);
 					TestApp.Call(form, "control_GotFocus", TestApp.Get<TextBox>(form, "txtOwner"), EventArgs.Empty);
-					Turn(form, 240, 240);
+					TestApp.Turn(form, 240, 240);
 					TestApp.Call(form, "control_GotFocus", TestApp.Get<TextBox>(form, "txtNotes"), EventArgs.Empty);
 					VScrollBar bar = TestApp.Get<VScrollBar>(form, "vScrollBar");
 					Assert.Equal(130, bar.Maximum);
@@ -106,7 +94,7 @@ namespace CaldeFen.Tests
 					form.Dispose();
 				}
 			}
-			finally { Bounds.SetValue(Screen.PrimaryScreen, new Rectangle(0, 0, 240, 320)); }
+			finally { TestApp.TurnBack(); }
 		}
 
 		[Fact]

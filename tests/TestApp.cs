@@ -74,6 +74,23 @@ namespace CaldeFen.Tests
 			Get<Control>(form, control).Text = text;
 		}
 
+		// Mono keeps the screen's size in a private field: the device turned or a square screen
+		// stand in for it here, and the form lays itself out again as on the device.
+		static readonly FieldInfo ScreenBounds = typeof(Screen).GetField("bounds", BindingFlags.Instance | BindingFlags.NonPublic);
+
+		/// <summary>Gives the screen this size and raises the form's Resize handler.</summary>
+		public static void Turn(Form form, int width, int height)
+		{
+			ScreenBounds.SetValue(Screen.PrimaryScreen, new System.Drawing.Rectangle(0, 0, width, height));
+			Call(form, form.GetType().Name + "_Resize", form, EventArgs.Empty);
+		}
+
+		/// <summary>Puts the device's 240x320 screen back.</summary>
+		public static void TurnBack()
+		{
+			ScreenBounds.SetValue(Screen.PrimaryScreen, new System.Drawing.Rectangle(0, 0, 240, 320));
+		}
+
 		public static void Pump()
 		{
 			for (int i = 0; i < 5; i++) Application.DoEvents();
