@@ -471,7 +471,7 @@ namespace CaldeFen
 				{
 					rs.AddNew();
 					// The new ID is the highest existing ID plus one, or 1 in an empty table.
-					rs.Fields["ID"].Value = (object)(dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath()+"\\PIM.tmp", "select ID from Accounts order by ID desc")+1);
+					rs.Fields["ID"].Value = (object)(dbaccess.QueryTheMaxID(Global.GetAppPath()+"\\PIM.tmp", "select ID from Accounts order by ID desc")+1);
 					// Values are trimmed before storing, so surrounding spaces typed by the user
 					// are not kept.
 					rs.Fields["Bank"].Value = (object)this.txtBank.Text.Trim();

@@ -405,7 +405,7 @@ namespace CaldeFen
 				{
 					rstBirthday.AddNew();
 					// The new ID is the highest existing ID plus one, or 1 in an empty table.
-					rstBirthday.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp", "select ID from Birthdays order by ID desc") + 1;
+					rstBirthday.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp", "select ID from Birthdays order by ID desc") + 1;
 					rstBirthday.Fields["Name"].Value = txtName.Text.Trim();
 					rstBirthday.Fields["Birthday"].Value = txtBirthday.Text.Trim();
 					rstBirthday.Fields["Giftidea"].Value = txtGiftidea.Text.Trim();

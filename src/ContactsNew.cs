@@ -1181,7 +1181,7 @@ namespace CaldeFen
 				{
 					rstContact.AddNew();
 					// The new ID is the highest existing ID plus one, or 1 in an empty table.
-					rstContact.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp", "select ID from Contacts order by ID desc") + 1;
+					rstContact.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp", "select ID from Contacts order by ID desc") + 1;
 					rstContact.Fields["Name"].Value = this.txtName.Text.Trim();
 					rstContact.Fields["Jobtitle"].Value = this.txtJobtitle.Text.Trim();
 					rstContact.Fields["Department"].Value = this.txtDepartment.Text.Trim();

@@ -494,7 +494,7 @@ namespace CaldeFen
                     records.AddNew();
                     // The new ID is one more than the value returned for the descending ID query.
                     // For example, 41 gives 42.
-                    records.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath()+"\\PIM.tmp", "select ID from CreditCards order by ID desc") + 1; ;
+                    records.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath()+"\\PIM.tmp", "select ID from CreditCards order by ID desc") + 1; ;
                     // Values are stored trimmed of surrounding spaces.
                     records.Fields["Bank"].Value = txtBank.Text.Trim();
                     records.Fields["Type"].Value = txtType.Text.Trim();

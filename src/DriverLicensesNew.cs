@@ -549,7 +549,7 @@ namespace CaldeFen
                     recNew.AddNew();
                     // The new ID is one more than the value returned for the query that orders IDs
                     // in descending order.
-                    recNew.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp", "select ID from DriverLicenses order by ID desc")+1;
+                    recNew.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp", "select ID from DriverLicenses order by ID desc")+1;
                     recNew.Fields["Owner"].Value = txtOwner.Text.Trim();
                     recNew.Fields["License"].Value = txtLicense.Text.Trim();
                     recNew.Fields["State"].Value = txtState.Text.Trim();

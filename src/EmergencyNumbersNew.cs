@@ -387,7 +387,7 @@ namespace CaldeFen
                     rstAccount.AddNew();
                     // The new ID is the value returned for the highest existing ID plus one. For
                     // example, a highest ID of 7 gives 8.
-                    rstAccount.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp", "select ID from EmergencyNumbers order by ID desc") +1;               
+                    rstAccount.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp", "select ID from EmergencyNumbers order by ID desc") +1;               
 				    rstAccount.Fields["Name"].Value = txtName.Text.Trim();
                     rstAccount.Fields["Phonenum"].Value = txtPhonenum.Text.Trim();
                     rstAccount.Fields["Notes"].Value = txtNotes.Text.Trim();

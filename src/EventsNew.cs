@@ -460,7 +460,7 @@ namespace CaldeFen
 					rs.AddNew();
 					// The new ID is one more than the value returned for the ID query sorted in
 					// descending order.
-					rs.Fields["ID"].Value=dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath ()+ "\\" +"PIM" +".tmp" ,"select ID from Events order by ID desc")+1;
+					rs.Fields["ID"].Value=dbaccess.QueryTheMaxID(Global.GetAppPath ()+ "\\" +"PIM" +".tmp" ,"select ID from Events order by ID desc")+1;
 					rs.Fields["Description"].Value=this.txtDescription.Text.Trim();
 					rs.Fields["Begindate"].Value=this.txtBegindate.Text.Trim();
 					rs.Fields["Enddate"].Value=this.txtEnddate.Text.Trim();

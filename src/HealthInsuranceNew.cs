@@ -596,7 +596,7 @@ namespace CaldeFen
                     RsNewAccount.AddNew();
                     // The new ID is one more than the value read by the descending ID query. If
                     // that value is 7, the row gets 8.
-                    RsNewAccount.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp", "select ID from HealthInsurance order by ID desc") + 1;
+                    RsNewAccount.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp", "select ID from HealthInsurance order by ID desc") + 1;
                     RsNewAccount.Fields["Healthplan"].Value = this.txtHealthplan.Text.Trim();
                     RsNewAccount.Fields["Infophone"].Value = this.txtInfophone.Text.Trim();
                     RsNewAccount.Fields["Membernum"].Value = this.txtMembernum.Text.Trim();

@@ -826,7 +826,7 @@ namespace CaldeFen
                     
 					objRs.AddNew();
 					// The new ID is one more than the largest ID found by the descending query.
-					objRs.Fields["ID"].Value=dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath()+"\\PIM.tmp","select ID from InsurancePolicy order by ID desc") + 1;
+					objRs.Fields["ID"].Value=dbaccess.QueryTheMaxID(Global.GetAppPath()+"\\PIM.tmp","select ID from InsurancePolicy order by ID desc") + 1;
 
 
                     objRs.Fields["Type"].Value = this.txtType.Text.Trim();

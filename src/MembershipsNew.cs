@@ -578,7 +578,7 @@ namespace CaldeFen
 
 					// The new ID is one more than the value returned for the IDs read in
 					// descending order.
-					rs.Fields["ID"].Value = dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp","select ID from Memberships order by ID desc") + 1;
+					rs.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp","select ID from Memberships order by ID desc") + 1;
 					rs.Fields["Owner"].Value = this.txtOwner.Text.Trim();
 					// Columns do not follow the control names: txtLicense holds Organization,
 					// txtState MemberID, txtIssuer Phonenum and txtInfophone Fee, matching the

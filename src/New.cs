@@ -228,7 +228,7 @@ namespace CaldeFen
             }
             Cursor.Current = Cursors.WaitCursor;
             string OutFile = txtOutFile.Text.Trim();
-            int ID = dbaccess.QueryTheMixIDFromMusic(Global.GetCDBFileName(), "select ID from EncryptInfo order by ID desc") + 1;
+            int ID = dbaccess.QueryTheMaxID(Global.GetCDBFileName(), "select ID from EncryptInfo order by ID desc") + 1;
             try
             {
                 using (Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), "select * from EncryptInfo"))

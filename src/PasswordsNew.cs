@@ -350,7 +350,7 @@ namespace CaldeFen
 				using (InTheHand.AdoceNet.Recordset rstMain = dbaccess.QueryTheRecords(Global.GetAppPath() + "\\PIM.tmp", "select * from Passwords")) 
 				{
 					rstMain.AddNew();
-					rstMain.Fields["ID"].Value = (dbaccess.QueryTheMixIDFromMusic(Global.GetAppPath() + "\\PIM.tmp", "select ID from Passwords order by ID desc") + 1);
+					rstMain.Fields["ID"].Value = (dbaccess.QueryTheMaxID(Global.GetAppPath() + "\\PIM.tmp", "select ID from Passwords order by ID desc") + 1);
 					rstMain.Fields["Description"].Value = this.txtDescription.Text.Trim();
 					rstMain.Fields["Username"].Value = this.txtUsername.Text.Trim();
 					rstMain.Fields["Passsword"].Value = this.txtPassword.Text.Trim();

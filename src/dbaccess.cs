@@ -15,7 +15,7 @@ namespace CaldeFen
 		}
 
 		/// <summary>The first field of the first row as int, 0 when there is no row.</summary>
-		public static int QueryTheMixIDFromMusic(string dbFile, string sql)
+		public static int QueryTheMaxID(string dbFile, string sql)
 		{
 			using (Recordset rs = QueryTheRecords(dbFile, sql))
 			{
