@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CaldeFen.Tests
 {
-	public class ViewScreensPart1Tests
+	public class AccountsToEmergencyNumbersViewTests
 	{
 		[Theory]
 		[InlineData(typeof(AccountsView), "Accounts", "Bank Type Owner AccountNumber PinNumber Customerservice Notes")]

@@ -8,7 +8,7 @@ using Xunit;
 
 namespace CaldeFen.Tests
 {
-	public class ViewScreensPart2Tests
+	public class EventsToPasswordsViewTests
 	{
 		/// <summary>All controls of a screen, nested ones included.</summary>
 		static IEnumerable<Control> All(Control parent)
