@@ -427,7 +427,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Accounts";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsEdit_Closing);
 			this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
 		}
@@ -787,7 +787,7 @@ namespace CaldeFen
 			}
 		}
 
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void AccountsEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Hiding the input panel first restores the full height before saving.
 			inputPanel2.Enabled=false; 

@@ -308,7 +308,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Credit Cards";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.CreditCardsEdit_Closing);
 			this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
 		}
@@ -759,7 +759,7 @@ namespace CaldeFen
 		/// Only a record with at least one non-empty field is written. An empty Bank gets the
 		/// placeholder text first, so the stored row always has a bank name.
 		/// </summary>
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void CreditCardsEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (!this.IsEmptyRecord())
 			{

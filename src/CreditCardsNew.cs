@@ -405,7 +405,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Credit Cards";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.CreditCardsNew_Closing);
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
         }
@@ -791,7 +791,7 @@ namespace CaldeFen
             }
         }
 
-        private void AccountsNew_Closing(object sender, CancelEventArgs e)
+        private void CreditCardsNew_Closing(object sender, CancelEventArgs e)
         {
             // The emptiness check uses untrimmed text. A field holding only spaces still causes a
             // save, and it is stored empty after trimming.

@@ -484,7 +484,7 @@ namespace CaldeFen {
             this.Text = "Driver Licenses";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.DriverLicensesEdit_Closing);
         }
         #endregion
 
@@ -686,7 +686,7 @@ namespace CaldeFen {
                     break;
                 // txtNotes also routes KeyDown here, so Up/Down pressed in the notes box scrolls the
                 // details panel as well; Return there starts a new line, elsewhere it closes the
-                // form. Closing triggers the save in AccountsNew_Closing.
+                // form. Closing triggers the save in DriverLicensesEdit_Closing.
                 case System.Windows.Forms.Keys.Return:
                     if (sender != this.txtNotes) this.Close();
                     break;
@@ -892,7 +892,7 @@ namespace CaldeFen {
             }
         }
 
-        private void AccountsNew_Closing(object sender, CancelEventArgs e) {
+        private void DriverLicensesEdit_Closing(object sender, CancelEventArgs e) {
             // A record with every field exactly "" is not written back. The test does not trim, so
             // whitespace-only input counts as content. It is then saved as trimmed empty strings,
             // and it is not renamed, because the owner is not exactly "".

@@ -462,7 +462,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Driver Licenses";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.DriverLicensesNew_Closing);
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
         }
@@ -894,7 +894,7 @@ namespace CaldeFen
 			}
         }       
 
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void DriverLicensesNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
             // A record counts as empty only if all nine boxes hold exactly "". A box holding only
             // spaces still triggers a save, and its field is stored as an empty string after

@@ -328,7 +328,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Emergency Numbers";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.EmergencyNumbersEdit_Closing);
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
         }
 		#endregion
@@ -484,7 +484,7 @@ namespace CaldeFen
 		{
 			switch (e.KeyCode) 
 			{
-				// Closing runs AccountsNew_Closing, which saves the changes.
+				// Closing runs EmergencyNumbersEdit_Closing, which saves the changes.
 				case Keys.Enter:
 					this.Close();
 					break;
@@ -659,7 +659,7 @@ namespace CaldeFen
 				ic++;
 			}		
 		}
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void EmergencyNumbersEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Check DB.
 			if (!IsEmptyRecord()) 

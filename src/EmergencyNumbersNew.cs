@@ -302,7 +302,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Emergency Numbers";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.EmergencyNumbersNew_Closing);
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
         }
 		#endregion
@@ -440,7 +440,7 @@ namespace CaldeFen
 		{
 			switch (e.KeyCode) 
 			{
-				// Closing runs AccountsNew_Closing, which saves the entry.
+				// Closing runs EmergencyNumbersNew_Closing, which saves the entry.
 				case Keys.Enter:
 					this.Close();
 					break;
@@ -615,7 +615,7 @@ namespace CaldeFen
 				ic++;
 			}		
 		}
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void EmergencyNumbersNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Check DB.
 			if (!IsEmptyRecord()) 

@@ -431,7 +431,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Events";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler( this.frmNew_KeyDown );
-			this.Closing += new System.ComponentModel.CancelEventHandler( this.AccountsNew_Closing );
+			this.Closing += new System.ComponentModel.CancelEventHandler( this.EventsEdit_Closing );
 			this.Load += new System.EventHandler( this.frmNewRecord_Load );
 
 		}
@@ -627,7 +627,7 @@ namespace CaldeFen
 					vScrollBar.Value = Math.Min( vScrollBar.Maximum, vScrollBar.Value + this.vScrollBar.SmallChange );
 					break;
 				case System.Windows.Forms.Keys.Enter:
-					// Enter closes the form, and closing triggers the save in AccountsNew_Closing; in
+					// Enter closes the form, and closing triggers the save in EventsEdit_Closing; in
 					// the notes it starts a new line.
 					if ( sender != this.txtNotes ) this.Close();
 					break;
@@ -856,7 +856,7 @@ namespace CaldeFen
 			}
 		}
 
-		private void AccountsNew_Closing( object sender, System.ComponentModel.CancelEventArgs e )
+		private void EventsEdit_Closing( object sender, System.ComponentModel.CancelEventArgs e )
 		{
 			// A record with every field empty is not written. Otherwise an empty description is
 			// stored as "Unnamed".

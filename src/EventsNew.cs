@@ -387,7 +387,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Events";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.EventsNew_Closing);
 			this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
 		}
@@ -753,7 +753,7 @@ namespace CaldeFen
 
 		}
 
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void EventsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Only a record with at least one non-empty field is saved, and a missing description
 			// is stored as "Unnamed".

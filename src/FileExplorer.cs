@@ -143,14 +143,14 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Pocket SafeHold";
 			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FileExplorer_MouseDown);
-			this.Load += new System.EventHandler(this.Form1_Load);
+			this.Load += new System.EventHandler(this.FileExplorer_Load);
 			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FileExplorer_MouseUp);
 			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.FileExplorer_MouseMove);
 		}
 		#endregion
 
 		#region 窗口过程判断
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void FileExplorer_Load(object sender, System.EventArgs e)
 		{
 			// The tree and list controls need the system image list before any node or item gets
 			// an icon index, so this runs before the tree is filled.

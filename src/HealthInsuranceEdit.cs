@@ -358,7 +358,7 @@ namespace CaldeFen
 			this.MinimizeBox=false;
 			this.Text = "Health Insurnace";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing+=new CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing+=new CancelEventHandler(this.HealthInsuranceEdit_Closing);
 			this.Load+=new System.EventHandler(this.frmNewRecord_Load);
 		}
 		
@@ -793,7 +793,7 @@ namespace CaldeFen
             }
         }
 
-        private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void HealthInsuranceEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             this.inputPanel2.Enabled = false;
             // An all-blank record is not saved. Otherwise a blank plan name is stored as

@@ -479,7 +479,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Health Insurnace";
             this.KeyDown += new KeyEventHandler(frmNew_KeyDown);
-            this.Closing += new CancelEventHandler(AccountsNew_Closing);
+            this.Closing += new CancelEventHandler(HealthInsuranceNew_Closing);
 
             this.Load += new EventHandler(frmNewRecord_Load);
         }
@@ -672,7 +672,7 @@ namespace CaldeFen
                     this.vScrollBar.Value = Math.Min(this.vScrollBar.Maximum, this.vScrollBar.Value + 26);
                     break;
                 case Keys.Enter:
-                    // Closing raises AccountsNew_Closing, which saves any non-empty record.
+                    // Closing raises HealthInsuranceNew_Closing, which saves any non-empty record.
                     if (sender != this.txtNotes)
                         base.Close();
                     break;
@@ -907,7 +907,7 @@ namespace CaldeFen
             }
         }
 
-        private void AccountsNew_Closing(object sender, CancelEventArgs e)
+        private void HealthInsuranceNew_Closing(object sender, CancelEventArgs e)
         {
             this.inputPanel2.Enabled = false;
             if (!IsEmptyRecord())

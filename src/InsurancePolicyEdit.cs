@@ -615,7 +615,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Insurance Policy";
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.InsurancePolicyEdit_Closing);
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
         }
@@ -1166,7 +1166,7 @@ namespace CaldeFen
             }
         }
 
-        private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void InsurancePolicyEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             inputPanel2.Enabled = false;
             // A form left with all fields empty is not written back. Otherwise a missing Insured

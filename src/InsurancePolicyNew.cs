@@ -590,7 +590,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Insurance Policy";
             this.Load += new System.EventHandler(this.frmNewRecord_Load);
-            this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new System.ComponentModel.CancelEventHandler(this.InsurancePolicyNew_Closing);
             this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
             this.tabControl.ResumeLayout(false);
             this.tabDetails.ResumeLayout(false);
@@ -1174,7 +1174,7 @@ namespace CaldeFen
             }
         }
 
-        private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        private void InsurancePolicyNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             this.inputPanel2.Enabled = false;
             // Nothing is written when every field is empty. Text with only spaces still counts as

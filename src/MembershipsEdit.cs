@@ -346,7 +346,7 @@ namespace CaldeFen
             this.MinimizeBox = false;
             this.Text = "Member Ships";
             this.KeyDown += new KeyEventHandler(this.frmNew_KeyDown);
-            this.Closing += new CancelEventHandler(this.AccountsNew_Closing);
+            this.Closing += new CancelEventHandler(this.MembershipsEdit_Closing);
             this.Load += new EventHandler(this.frmNewRecord_Load);
         }
 
@@ -749,7 +749,7 @@ namespace CaldeFen
  
         }
 
-        private void AccountsNew_Closing(object sender, CancelEventArgs e)
+        private void MembershipsEdit_Closing(object sender, CancelEventArgs e)
         {
             
             // A record whose fields are all empty is not written. Clearing every field therefore

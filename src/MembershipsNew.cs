@@ -435,7 +435,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Member Ships";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.MembershipsNew_Closing);
 			this.Load += new System.EventHandler(this.frmNewRecord_Load);
 
 			this.tabControl.ResumeLayout(false);
@@ -894,7 +894,7 @@ namespace CaldeFen
 			#endregion
 		}
 
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void MembershipsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			// Nothing is stored when every field is empty. A blank owner is saved as "Unnamed".
 			if (!IsEmptyRecord()) 

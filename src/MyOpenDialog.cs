@@ -167,16 +167,16 @@ namespace CaldeFen
 			this.Menu = this.mainMenu1;
 			this.MinimizeBox = false;
 			this.Text = "Pocket SafeHold";
-			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.FileExplorer_MouseDown);
+			this.MouseDown += new System.Windows.Forms.MouseEventHandler(this.MyOpenDialog_MouseDown);
 			this.Closing += new System.ComponentModel.CancelEventHandler(this.OpenDialog_Closing);
-			this.Load += new System.EventHandler(this.Form1_Load);
-			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.FileExplorer_MouseUp);
-			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.FileExplorer_MouseMove);
+			this.Load += new System.EventHandler(this.MyOpenDialog_Load);
+			this.MouseUp += new System.Windows.Forms.MouseEventHandler(this.MyOpenDialog_MouseUp);
+			this.MouseMove += new System.Windows.Forms.MouseEventHandler(this.MyOpenDialog_MouseMove);
 
 		}
 		#endregion
 
-		private void Form1_Load(object sender, System.EventArgs e)
+		private void MyOpenDialog_Load(object sender, System.EventArgs e)
 		{
 			//Init Small Icons
 			sysilsSmall=new SysImageList(SysImageListSize.smallIcons);
@@ -203,7 +203,7 @@ namespace CaldeFen
 			this.ResetListView(ref lvFiles,FilesInfo);	
 		}
 
-		private void FileExplorer_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void MyOpenDialog_MouseDown(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// Subtracting 4 centres the 8-pixel bar on the press point.
 			this.picSplitter.Top = e.Y - 4;
@@ -211,13 +211,13 @@ namespace CaldeFen
 			Moving=true;	
 		}
 
-		private void FileExplorer_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void MyOpenDialog_MouseMove(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			if(this.Moving)
 				this.picSplitter.Top = e.Y - 4;
 		}
 
-		private void FileExplorer_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
+		private void MyOpenDialog_MouseUp(object sender, System.Windows.Forms.MouseEventArgs e)
 		{
 			// The tree ends 5 pixels above the release point, and the list starts 10 below the
 			// tree and fills the rest of the form. With a release at Y=100 the tree height is 95.

@@ -371,7 +371,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Pass Words";
 			this.KeyDown+=new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-			this.Closing+=new CancelEventHandler(this.AccountsNew_Closing);
+			this.Closing+=new CancelEventHandler(this.PasswordsEdit_Closing);
 			this.Load+=new System.EventHandler(this.frmNewRecord_Load);
 		}
 		#endregion
@@ -697,7 +697,7 @@ namespace CaldeFen
 			}
 		}
 		
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void PasswordsEdit_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if(!IsEmptyRecord())
 			{

@@ -280,7 +280,7 @@ namespace CaldeFen
 			this.MinimizeBox = false;
 			this.Text = "Pass Words";
 			this.KeyDown += new System.Windows.Forms.KeyEventHandler(this.frmNew_KeyDown);
-			this.Closing += new System.ComponentModel.CancelEventHandler(this.AccountsNew_Closing);
+			this.Closing += new System.ComponentModel.CancelEventHandler(this.PasswordsNew_Closing);
 			this.Load += new System.EventHandler(this.frmNewRecord_Load);
 		}
 	
@@ -570,7 +570,7 @@ namespace CaldeFen
 				this.ic++;
 			}
 		}
-		private void AccountsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+		private void PasswordsNew_Closing(object sender, System.ComponentModel.CancelEventArgs e)
 		{
 			if (!this.IsEmptyRecord())
 			{
