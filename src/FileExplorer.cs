@@ -453,7 +453,7 @@ namespace CaldeFen
 		private void lvFiles_ColumnClick(object sender, System.Windows.Forms.ColumnClickEventArgs e)
 		{
 			
-			Sort(ref FilesInfo,lvFiles.Columns[int.Parse(e.Column.ToString())].Text,this.ASC);
+			Sort(ref FilesInfo,lvFiles.Columns[e.Column].Text,this.ASC);
 			// The direction flips after every click on any column, not per column, so the first
 			// click on a new column may sort descending.
 			this.ASC=(this.ASC == true)?false:true;

@@ -99,13 +99,13 @@ namespace CaldeFen
 				throw e;
 			}
 		}
-		private void GetAllFiles(ref ArrayList Files,ArrayList ParentFordName)
+		private void GetAllFiles(ref ArrayList Files,ArrayList Dirs)
 		{
 			try
 			{
-				foreach(object DirCollection in ParentFordName)
+				foreach(object Dir in Dirs)
 				{
-					string[] files = System.IO.Directory.GetFiles(DirCollection.ToString());
+					string[] files = System.IO.Directory.GetFiles(Dir.ToString());
 					foreach(string FilePath in files)
 					{
 						Files.Add(FilePath);
@@ -121,8 +121,7 @@ namespace CaldeFen
 		{
 			try
 			{
-				Recordset rs=null;
-				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				using(Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
 				{
 					rs.Fields["FordInfo"].Value = MakeFileAboutFords();
 					rs.Update();
@@ -138,8 +137,7 @@ namespace CaldeFen
 		{
 			try
 			{
-				Recordset rs=null;
-				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				using(Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
 				{
 					rs.Fields["FileInfo"].Value = MakeFileAboutFiles();
 					rs.Update();
@@ -254,8 +252,7 @@ namespace CaldeFen
 		{
 			try
 			{	
-				Recordset rs=null;
-				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				using(Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
 				{
 					using(FileStream fs = File.OpenRead(this._logFileName))
 					{
@@ -332,8 +329,7 @@ namespace CaldeFen
 		{
 			try
 			{
-				Recordset rs=null;
-				using(rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
+				using(Recordset rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(),SQL))
 				{
 					XmlDocument tmpDoc = new XmlDocument();
 					tmpDoc.Load(new StringReader(rs.Fields[(IsFile)?"FileInfo":"FordInfo"].Value.ToString()));

@@ -34,7 +34,7 @@ namespace CaldeFen
 		private SysImageList sysilsSmall=null;		
 		[DllImport("coredll.dll", EntryPoint="GetCapture")]
 		public static extern IntPtr GetCapture();	
-		private EventHandler h;
+		private EventHandler openMeHandler;
 		public event EventHandler OpenMe
 		{
 			// Synchronized add and remove lock the dialog instance while the handler chain is
@@ -42,12 +42,12 @@ namespace CaldeFen
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				h = (EventHandler)Delegate.Combine(h,value);
+				openMeHandler = (EventHandler)Delegate.Combine(openMeHandler,value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				h = (EventHandler)Delegate.Remove(h,value);
+				openMeHandler = (EventHandler)Delegate.Remove(openMeHandler,value);
 			}
 		}
 
@@ -436,7 +436,7 @@ namespace CaldeFen
 		{
 			// The header text picks the comparer. ASC is shared by all columns and flips after
 			// every click, so the order alternates whichever column is clicked.
-			this.Sort(ref FilesInfo,this.lvFiles.Columns[int.Parse(e.Column.ToString())].Text,ASC);
+			this.Sort(ref FilesInfo,this.lvFiles.Columns[e.Column].Text,ASC);
 			ASC=!ASC;
 			
 			// Only the items are rebuilt, so FilesInfo order and row order stay matched after
@@ -510,9 +510,9 @@ namespace CaldeFen
 				}
 				// Subscribers get null sender and args and read the chosen path from
 				// Global.OpenDilogFileName.
-				if(h!=null)//if h is not null then call the delegated method.
+				if(openMeHandler!=null)//if openMeHandler is not null then call the delegated method.
 				{					
-					h(null,null);
+					openMeHandler(null,null);
 				}
 			}
 		

@@ -213,8 +213,7 @@ namespace CaldeFen
             }
             if (File.Exists(txtOutFile.Text.Trim()) || Directory.Exists(txtOutFile.Text.Trim()))
             {
-                MessageBoxButtons mbb = MessageBoxButtons.YesNo;
-                if (MessageBox.Show("The file name already exists, replace the existing file?", "Warning", mbb, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                if (MessageBox.Show("The file name already exists, replace the existing file?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                 {
                     return;
                 }
@@ -334,9 +333,9 @@ namespace CaldeFen
             return true;
         }
 
-        private bool ValidateOutFile(string FileName)
+        private bool ValidateOutFile(string OutFileName)
         {
-            if ((((FileName.IndexOf(":") >= 0) || (FileName.IndexOf("*") >= 0)) || ((FileName.IndexOf("?") >= 0) || (FileName.IndexOf("<") >= 0))) || ((FileName.IndexOf(">") >= 0) || (FileName.IndexOf("|") >= 0)))
+            if ((((OutFileName.IndexOf(":") >= 0) || (OutFileName.IndexOf("*") >= 0)) || ((OutFileName.IndexOf("?") >= 0) || (OutFileName.IndexOf("<") >= 0))) || ((OutFileName.IndexOf(">") >= 0) || (OutFileName.IndexOf("|") >= 0)))
             {
                 return false;
             }
@@ -380,8 +379,7 @@ namespace CaldeFen
         private void New_Resize(object sender, EventArgs e)
         {
 
-            string FormatStr = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height ? "LSM" : "PSM";
-            if (FormatStr == "LSM")
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
             {
                 Global.LSM = true;
                 Landscape();

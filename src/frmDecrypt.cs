@@ -178,9 +178,8 @@ namespace CaldeFen
                     MessageBox.Show("The File is not exists!");
                     return;
                 }
-                Recordset tem_rs = null;
                 string strSQL = "select * from EncryptInfo where NewFileName='" + txtFileName.Text.Replace("'", "''") + "'";
-                using (tem_rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), strSQL))
+                using (Recordset tem_rs = dbaccess.QueryTheRecords(Global.GetCDBFileName(), strSQL))
                 if (!tem_rs.EOF)
                 {
                     txtFileName.Text = tem_rs.Fields["NewFileName"].Value.ToString();
@@ -248,8 +247,7 @@ namespace CaldeFen
             }
             if (File.Exists(txtOutFile.Text.Trim()) || Directory.Exists(txtOutFile.Text.Trim()))
             {
-                MessageBoxButtons mbb = MessageBoxButtons.YesNo;
-                if (MessageBox.Show("The file name already exists, replace the existing file?", "Warning", mbb, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
+                if (MessageBox.Show("The file name already exists, replace the existing file?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) == DialogResult.No)
                 {
                     return;
                 }
@@ -356,9 +354,9 @@ namespace CaldeFen
             }
         }
 
-        private bool ValidateOutFile(string FileName)
+        private bool ValidateOutFile(string OutFileName)
         {
-            if ((((FileName.IndexOf(":") >= 0) || (FileName.IndexOf("*") >= 0)) || ((FileName.IndexOf("?") >= 0) || (FileName.IndexOf("<") >= 0))) || ((FileName.IndexOf(">") >= 0) || (FileName.IndexOf("|") >= 0)))
+            if ((((OutFileName.IndexOf(":") >= 0) || (OutFileName.IndexOf("*") >= 0)) || ((OutFileName.IndexOf("?") >= 0) || (OutFileName.IndexOf("<") >= 0))) || ((OutFileName.IndexOf(">") >= 0) || (OutFileName.IndexOf("|") >= 0)))
             {
                 return false;
             }
@@ -387,19 +385,14 @@ namespace CaldeFen
 
         private string DecryptText(string inStr)
         {
-            byte[] in_str = new byte[16];
             byte[] out_str = new byte[16];
-            byte[] plainBytes = new byte[32];
-            byte[] key_str = new byte[32];
-            byte[] utf8eKey = new byte[32];
-            byte[] eKey = new byte[16];
             System.Text.Encoding ascii = System.Text.Encoding.ASCII;
             System.Text.Encoding unicode = System.Text.Encoding.Unicode;
 
-            in_str = Convert.FromBase64String(inStr);
+            byte[] in_str = Convert.FromBase64String(inStr);
 
-            utf8eKey = System.Text.Encoding.Unicode.GetBytes("YOUR_KEY_HERE");
-            eKey = System.Text.Encoding.Convert(unicode, ascii, utf8eKey);
+            byte[] unicodeKey = System.Text.Encoding.Unicode.GetBytes("YOUR_KEY_HERE");
+            byte[] eKey = System.Text.Encoding.Convert(unicode, ascii, unicodeKey);
             Aes agg_aes = new Aes(Aes.KeySize.Bits256, eKey);
             agg_aes.InvCipher(in_str, out_str);
             return System.Text.Encoding.ASCII.GetString(out_str, 0, 16);
@@ -414,8 +407,7 @@ namespace CaldeFen
         private void frmDecrypt_Resize(object sender, EventArgs e)
         {
 
-            string FormatStr = System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height ? "LSM" : "PSM";
-            if (FormatStr == "LSM")
+            if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width > System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height)
             {
                 Global.LSM = true;
                 Landscape();

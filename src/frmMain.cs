@@ -31,7 +31,7 @@ namespace CaldeFen
 			{ "OldFileName", "Original Whole Name", "Original File Whole Name" },
 			{ "NewFileName", "Encrypted Whole Name", "Encrypted File Whole Name" }
 		};
-		private ArrayList ID = new ArrayList();
+		private ArrayList NewFileNames = new ArrayList();
 
 		private System.Windows.Forms.ListView lvShow;
 		private System.Windows.Forms.MainMenu mainMenu1;
@@ -183,7 +183,7 @@ namespace CaldeFen
 				if (Columns[i, 2] == sortBy) strOrderBy = Columns[i, 0];
 
 			lvShow.Clear();
-			ID.Clear();
+			NewFileNames.Clear();
 			foreach (ListViewHead head in Global.ListViewShowHead)
 				lvShow.Columns.Add(head.userName, lvShow.Width / 3, System.Windows.Forms.HorizontalAlignment.Left);
 			if (Global.ListViewShowHead.Count == 0) return;
@@ -192,7 +192,7 @@ namespace CaldeFen
 				while (!rs.EOF)
 				{
 					ListViewItem lvw = new ListViewItem(rs.Fields[((ListViewHead)Global.ListViewShowHead[0]).dbName].Value.ToString());
-					ID.Add(rs.Fields["NewFileName"].Value.ToString());
+					NewFileNames.Add(rs.Fields["NewFileName"].Value.ToString());
 					for (int i = 1; i < Global.ListViewShowHead.Count; i++)
 						lvw.SubItems.Add(rs.Fields[((ListViewHead)Global.ListViewShowHead[i]).dbName].Value.ToString());
 					lvShow.Items.Add(lvw);
@@ -227,7 +227,7 @@ namespace CaldeFen
 		private void menuDecrypt_Click(object sender, System.EventArgs e)
 		{
 			if (lvShow.SelectedIndices.Count == 0) return;
-			frmDecrypt temp = new frmDecrypt((string)ID[lvShow.SelectedIndices[0]]);
+			frmDecrypt temp = new frmDecrypt((string)NewFileNames[lvShow.SelectedIndices[0]]);
 			temp.Closed += new EventHandler(this.frmMain_Activated);
 			temp.Show();
 		}
@@ -235,7 +235,7 @@ namespace CaldeFen
 		private void menuDelete_Click(object sender, System.EventArgs e)
 		{
 			if (lvShow.SelectedIndices.Count == 0) return;
-			string fileName = (string)ID[lvShow.SelectedIndices[0]];
+			string fileName = (string)NewFileNames[lvShow.SelectedIndices[0]];
 			if (Global.GetSetting(Global.GetXMLFileName(), "EncryptCheckDelete") == "True"
 				&& MessageBox.Show("Are you sure you want to delete this encrypted file?", "Warning", MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1) != DialogResult.Yes)
 				return;
