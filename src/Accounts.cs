@@ -428,11 +428,11 @@ namespace CaldeFen
 				FileStream fsdb = File.OpenRead(Global.GetAppPath() + "\\PIM.tmp");
 				long dbLength = fsdb.Length;
 				fsdb.Close();
-				EncodeAndDecodeFile EAD = new EncodeAndDecodeFile(Global.GetAppPath() + "\\" + "PIM.tmp", Global.GetAppPath() + "\\" + "pim.dtx", "ENCRYPTION_KEY_PLACEHOLDER", Aes.KeySize.Bits256);
+				EncodeAndDecodeFile EAD = new EncodeAndDecodeFile(Global.GetAppPath() + "\\PIM.tmp", Global.GetAppPath() + "\\pim.dtx", "ENCRYPTION_KEY_PLACEHOLDER", Aes.KeySize.Bits256);
 				EAD.EncryptEx(1024);
 				// The plaintext temp file is deleted only when encryption did not throw. Any
 				// exception leaves it in place.
-				if (File.Exists(Global.GetAppPath() + "\\" + "PIM.tmp") == true) File.Delete(Global.GetAppPath() + "\\" + "PIM.tmp");
+				if (File.Exists(Global.GetAppPath() + "\\PIM.tmp") == true) File.Delete(Global.GetAppPath() + "\\PIM.tmp");
 			}
 			catch (Exception)
 			{
@@ -856,10 +856,10 @@ namespace CaldeFen
 			// database name and its current direction. The query runs with the stored direction
 			// first, then the direction is flipped below, so the next click on the same column
 			// sorts the other way.
-			strOrderBy = ((ListViewHead)Info[int.Parse(e.Column.ToString())]).dbName + " " + ((ListViewHead)Info[int.Parse(e.Column.ToString())]).UpDown;
+			strOrderBy = ((ListViewHead)Info[e.Column]).dbName + " " + ((ListViewHead)Info[e.Column]).UpDown;
 			lvShow.Items.Clear();
 			FillListView(ref lvShow, Info, strOriginalSQL+strOrderBy,ref ID);
-			int ii = int.Parse(e.Column.ToString());
+			int ii = e.Column;
 			// A fresh entry holding the flipped direction replaces Info[ii]. Only the clicked
 			// column changes, and every other column keeps its own direction.
 			ListViewHead lvh = new ListViewHead();
@@ -879,8 +879,7 @@ namespace CaldeFen
 
 		private void btnAlphabe_Click(object sender, System.EventArgs e)
 		{
-			String strAlphabe = null;
-			strAlphabe = ((Button)sender).Text;
+			String strAlphabe = ((Button)sender).Text;
 			// '#' stands for any leading digit, so it expands into the ten digit characters before
 			// the LIKE terms are built.
 			strAlphabe=strAlphabe.Replace("#","0123456789");
@@ -897,11 +896,9 @@ namespace CaldeFen
 			// keep the letter filter.
 			txtFindBy.Text = "Find By "+strFindByWho;
 
-			char[] test = null;
-			test = strAlphabe.ToCharArray();
+			char[] letters = strAlphabe.ToCharArray();
 			String char1 = null;
-			String Priestess = "";
-			foreach(Char ch in test)
+			foreach(Char ch in letters)
 			{
 				char1 += ch;
 			}
@@ -922,9 +919,9 @@ namespace CaldeFen
 			}
 			// strOriginalSQL ends in "order by ", so appending strOrderBy completes it. Column
 			// clicks reuse strOriginalSQL, so they keep this filter.
-			Priestess = strOriginalSQL+strOrderBy;
+			String SQL = strOriginalSQL+strOrderBy;
 			lvShow.Items.Clear();
-			FillListView(ref lvShow, Info, Priestess,ref ID);
+			FillListView(ref lvShow, Info, SQL,ref ID);
 		}
 
 		private void menuItem1_Click(object sender, System.EventArgs e)
@@ -1019,8 +1016,7 @@ namespace CaldeFen
 			if(lvShow.SelectedIndices.Count > 0)
 			{
 				// Only the first selected row is opened.
-				int ii = lvShow.SelectedIndices[0];
-				int i = int.Parse(ii.ToString());
+				int i = lvShow.SelectedIndices[0];
 				switch (_FormName)
 				{
 					case "Accounts":
@@ -1078,8 +1074,7 @@ namespace CaldeFen
 		{
 			if(lvShow.SelectedIndices.Count > 0)
 			{
-				int ii = lvShow.SelectedIndices[0];
-				int i = int.Parse(ii.ToString());
+				int i = lvShow.SelectedIndices[0];
 				switch (_FormName)
 				{
 					case "Accounts":
@@ -1139,8 +1134,7 @@ namespace CaldeFen
 			{
 				// The last selected row is used. With no selection the index is -1, the lookup
 				// throws, and the catch ends the handler with no change.
-				int ii = lvShow.SelectedIndices[lvShow.SelectedIndices.Count-1];
-				int i = int.Parse(ii.ToString());
+				int i = lvShow.SelectedIndices[lvShow.SelectedIndices.Count-1];
 				String SQL = "select * from "+_FormName.Replace(" ","")+" where ID="+ID[i];
 				if(lvShow.SelectedIndices.Count > 0)
 				{
