@@ -498,16 +498,16 @@ namespace CaldeFen
 			{
 				using (Recordset rs =	dbaccess.QueryTheRecords(Global.GetAppPath()+"\\PIM.tmp", "select * from Accounts where ID=" + _ID))
 				{
-					rs.Fields["ID"].Value = (object)_ID;
+					rs.Fields["ID"].Value = _ID;
 					// Values are trimmed before storing, so surrounding spaces typed by the user
 					// are not kept.
-					rs.Fields["Bank"].Value = (object)this.txtBank.Text.Trim();
-					rs.Fields["Type"].Value = (object)this.cmbType.Text.Trim();
-					rs.Fields["Owner"].Value = (object)this.txtOwner.Text.Trim();
-					rs.Fields["AccountNumber"].Value = (object)this.txtAccountsNum.Text.Trim();
-					rs.Fields["PinNumber"].Value = (object)this.txtPinNum.Text.Trim();
-					rs.Fields["Customerservice"].Value = (object)this.txtCustomerser.Text.Trim();
-					rs.Fields["Notes"].Value = (object)this.txtNotes.Text.Trim();
+					rs.Fields["Bank"].Value = this.txtBank.Text.Trim();
+					rs.Fields["Type"].Value = this.cmbType.Text.Trim();
+					rs.Fields["Owner"].Value = this.txtOwner.Text.Trim();
+					rs.Fields["AccountNumber"].Value = this.txtAccountsNum.Text.Trim();
+					rs.Fields["PinNumber"].Value = this.txtPinNum.Text.Trim();
+					rs.Fields["Customerservice"].Value = this.txtCustomerser.Text.Trim();
+					rs.Fields["Notes"].Value = this.txtNotes.Text.Trim();
 					rs.Update();
 					rs.Close();
 				}
@@ -617,7 +617,7 @@ namespace CaldeFen
 				Snapshot snapshot;
 				snapshot=new Snapshot();
 				setSnapshot(ref snapshot);
-				snapshot.tbfocused = (TextBox)thisControl;
+				snapshot.tbfocused = thisControl;
 				stkUndo.Push(snapshot);
 				ic++;
 				menuUndo.Enabled=(stkUndo.Count==1)?false:true;
@@ -658,8 +658,7 @@ namespace CaldeFen
 		{
 			if (stkUndo.Count==0)return;
 			stkRedo.Push(stkUndo.Pop());
-			Snapshot sp=new Snapshot();
-			sp=(Snapshot)stkUndo.Peek();
+			Snapshot sp=(Snapshot)stkUndo.Peek();
 			getSnapshot(sp);			
 			sp.tbfocused.Focus();
 			// Notes is on tab 1 and every other field on tab 0. The tab is switched so the
@@ -673,8 +672,7 @@ namespace CaldeFen
 		private void menuRedo_Click(object sender, System.EventArgs e)
 		{	
 			if (stkRedo.Count==0)return;
-			Snapshot sp=new Snapshot();
-			sp=(Snapshot)stkRedo.Peek();
+			Snapshot sp=(Snapshot)stkRedo.Peek();
 			getSnapshot(sp);
 			stkUndo.Push(stkRedo.Pop());
 			sp.tbfocused.Focus();
@@ -762,14 +760,14 @@ namespace CaldeFen
 				ic++;
 			}
 
-			int item_height = pnlDetails.Top; 
+			int panelTop = pnlDetails.Top; 
 			// Portrait is taller than wide. If the field's bottom edge falls below 170 (90 in
 			// landscape), the panel is moved so that edge sits at 139 (59). Example, portrait:
 			// Customer service (top 160, height 21) gives Top = 164-160-21-25 = -42 and a scroll
 			// value of 42.
 			if(Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
-				if((thisControl.Top+thisControl.Height+item_height) > 170)
+				if((thisControl.Top+thisControl.Height+panelTop) > 170)
 				{
  
 					pnlDetails.Top = 164-thisControl.Top - thisControl.Height-25;
@@ -779,7 +777,7 @@ namespace CaldeFen
 			}
 			else
 			{
-				if((thisControl.Top+thisControl.Height+item_height) > 90)
+				if((thisControl.Top+thisControl.Height+panelTop) > 90)
 				{
 					pnlDetails.Top = 84 - thisControl.Top - thisControl.Height-25;
 					vScrollBar.Value = -pnlDetails.Top;
@@ -817,7 +815,7 @@ namespace CaldeFen
 				Snapshot snapshot;
 				snapshot=new Snapshot();
 				setSnapshot(ref snapshot);
-				snapshot.tbfocused=(TextBox)thisControl;
+				snapshot.tbfocused=thisControl;
 				stkUndo.Push(snapshot);
 				ic++;
 				menupUndo.Enabled=(stkUndo.Count==1)?false:true;

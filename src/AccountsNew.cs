@@ -471,16 +471,16 @@ namespace CaldeFen
 				{
 					rs.AddNew();
 					// The new ID is the highest existing ID plus one, or 1 in an empty table.
-					rs.Fields["ID"].Value = (object)(dbaccess.QueryTheMaxID(Global.GetAppPath()+"\\PIM.tmp", "select ID from Accounts order by ID desc")+1);
+					rs.Fields["ID"].Value = dbaccess.QueryTheMaxID(Global.GetAppPath()+"\\PIM.tmp", "select ID from Accounts order by ID desc")+1;
 					// Values are trimmed before storing, so surrounding spaces typed by the user
 					// are not kept.
-					rs.Fields["Bank"].Value = (object)this.txtBank.Text.Trim();
-					rs.Fields["Type"].Value = (object)this.cmbType.Text.Trim();
-					rs.Fields["Owner"].Value = (object)this.txtOwner.Text.Trim();
-					rs.Fields["AccountNumber"].Value = (object)this.txtAccountsNum.Text.Trim();
-					rs.Fields["PinNumber"].Value = (object)this.txtPinNum.Text.Trim();
-					rs.Fields["Customerservice"].Value = (object)this.txtCustomerser.Text.Trim();
-					rs.Fields["Notes"].Value = (object)this.txtNotes.Text.Trim();
+					rs.Fields["Bank"].Value = this.txtBank.Text.Trim();
+					rs.Fields["Type"].Value = this.cmbType.Text.Trim();
+					rs.Fields["Owner"].Value = this.txtOwner.Text.Trim();
+					rs.Fields["AccountNumber"].Value = this.txtAccountsNum.Text.Trim();
+					rs.Fields["PinNumber"].Value = this.txtPinNum.Text.Trim();
+					rs.Fields["Customerservice"].Value = this.txtCustomerser.Text.Trim();
+					rs.Fields["Notes"].Value = this.txtNotes.Text.Trim();
 					rs.Update();
 					rs.Close();
 				}
@@ -566,7 +566,7 @@ namespace CaldeFen
 				Snapshot snapshot;
 				snapshot=new Snapshot();
 				setSnapshot(ref snapshot);
-				snapshot.tbfocused = (TextBox)thisControl;
+				snapshot.tbfocused = thisControl;
 				stkUndo.Push(snapshot);
 				ic++;
 				menuUndo.Enabled=(stkUndo.Count==1)?false:true;
@@ -607,8 +607,7 @@ namespace CaldeFen
 		{
 			if (stkUndo.Count==0)return;
 			stkRedo.Push(stkUndo.Pop());
-			Snapshot sp=new Snapshot();
-			sp=(Snapshot)stkUndo.Peek();
+			Snapshot sp=(Snapshot)stkUndo.Peek();
 			getSnapshot(sp);			
 			sp.tbfocused.Focus();
 			// Notes is on tab 1 and every other field on tab 0. The tab is switched so the
@@ -622,8 +621,7 @@ namespace CaldeFen
 		private void menuRedo_Click(object sender, System.EventArgs e)
 		{	
 			if (stkRedo.Count==0)return;
-			Snapshot sp=new Snapshot();
-			sp=(Snapshot)stkRedo.Peek();
+			Snapshot sp=(Snapshot)stkRedo.Peek();
 			getSnapshot(sp);
 			stkUndo.Push(stkRedo.Pop());
 			sp.tbfocused.Focus();
@@ -710,14 +708,14 @@ namespace CaldeFen
 				ic++;
 			}
 
-			int item_height = pnlDetails.Top; 
+			int panelTop = pnlDetails.Top; 
 			// Portrait is taller than wide. If the field's bottom edge falls below 170 (90 in
 			// landscape), the panel is moved so that edge sits at 164 (84). Example, portrait:
 			// Customer service (top 160, height 21) gives Top = 164-160-21 = -17 and a scroll
 			// value of 17.
 			if(Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
-				if((thisControl.Top+thisControl.Height+item_height) > 170)
+				if((thisControl.Top+thisControl.Height+panelTop) > 170)
 				{
  
 					pnlDetails.Top = 164-thisControl.Top - thisControl.Height;
@@ -727,7 +725,7 @@ namespace CaldeFen
 			}
 			else
 			{
-				if((thisControl.Top+thisControl.Height+item_height) > 90)
+				if((thisControl.Top+thisControl.Height+panelTop) > 90)
 				{
 					pnlDetails.Top = 84 - thisControl.Top - thisControl.Height;
 					vScrollBar.Value = -pnlDetails.Top;
@@ -759,7 +757,7 @@ namespace CaldeFen
 				Snapshot snapshot;
 				snapshot=new Snapshot();
 				setSnapshot(ref snapshot);
-				snapshot.tbfocused=(TextBox)thisControl;
+				snapshot.tbfocused=thisControl;
 				stkUndo.Push(snapshot);
 				ic++;
 				menupUndo.Enabled=(stkUndo.Count==1)?false:true;

@@ -493,7 +493,7 @@ namespace CaldeFen
 			if (((TextBox)sender).Text.Length == 1)
 			{
 				char[] tmp = ((TextBox)sender).Text.ToCharArray();
-				((TextBox)sender).Text = ((char)char.ToUpper(tmp[0])).ToString();
+				((TextBox)sender).Text = char.ToUpper(tmp[0]).ToString();
 				((TextBox)sender).SelectionStart = 1;
 				((TextBox)sender).SelectionLength = 0;
 			}

@@ -470,11 +470,11 @@ namespace CaldeFen
 			// The base snapshot is taken after loading, so undo can never go past the stored
 			// record. focus is set to txtBank for it.
 			this.LoadRecorderFromDB();	
-			SnapShotCreditCards statement;
-			statement = new SnapShotCreditCards();
-			setSnapshot(ref statement);
-			statement.tbfocused = this.txtBank;
-			stkUndo.Push(statement);
+			SnapShotCreditCards sp;
+			sp = new SnapShotCreditCards();
+			setSnapshot(ref sp);
+			sp.tbfocused = this.txtBank;
+			stkUndo.Push(sp);
 			ic++;
 		}
 		
@@ -539,11 +539,11 @@ namespace CaldeFen
 			// to exactly what was on screen. CompareSnapshot ignores ScrollValue and tbfocused.
 			if (!CompareSnapshot((SnapShotCreditCards)stkUndo.Peek()))
 			{
-				SnapShotCreditCards statement;
-				statement = new SnapShotCreditCards();
-				setSnapshot(ref statement);
-				statement.tbfocused = thisControl;
-				this.stkUndo.Push(statement);
+				SnapShotCreditCards sp;
+				sp = new SnapShotCreditCards();
+				setSnapshot(ref sp);
+				sp.tbfocused = thisControl;
+				this.stkUndo.Push(sp);
 				ic++;
 				if (stkUndo.Count == 1)
 					menuUndo.Enabled = false;
@@ -592,9 +592,7 @@ namespace CaldeFen
 			// The popped state goes to redo and the new top is shown. The focused box decides
 			// which tab is selected.
 			stkRedo.Push(stkUndo.Pop());
-			SnapShotCreditCards sp;
-			sp = new SnapShotCreditCards();
-			sp =   (SnapShotCreditCards)stkUndo.Peek();
+			SnapShotCreditCards sp = (SnapShotCreditCards)stkUndo.Peek();
 
 			getSnapshot(sp);
 			sp.tbfocused.Focus();
@@ -615,9 +613,7 @@ namespace CaldeFen
 			if (stkRedo.Count == 0)
 				return;
 
-			SnapShotCreditCards sp;
-			sp = new SnapShotCreditCards();
-			sp =   (SnapShotCreditCards)stkRedo.Peek();
+			SnapShotCreditCards sp = (SnapShotCreditCards)stkRedo.Peek();
 			getSnapshot(sp);
 			
 			// The redone snapshot becomes the new top of the undo stack, so the next Undo returns
@@ -719,22 +715,22 @@ namespace CaldeFen
 			// is advanced, so an edit captured after an undo clears the redo stack.
 			if (!CompareSnapshot((SnapShotCreditCards)stkUndo.Peek()))
 			{
-				SnapShotCreditCards statement;
-				statement = new SnapShotCreditCards();
-				setSnapshot(ref statement);
-				statement.tbfocused = (TextBox)sender;
-				this.stkUndo.Push(statement);
+				SnapShotCreditCards sp;
+				sp = new SnapShotCreditCards();
+				setSnapshot(ref sp);
+				sp.tbfocused = (TextBox)sender;
+				this.stkUndo.Push(sp);
 				ic++;
 			}
 			// The panel is scrolled so the focused box stays above the input panel. In portrait,
 			// txtServicephon gives 145 + 20 + 26 = 191 > 170, so Top = 164 - 145 - 20 - 25 = -26
 			// and Value = 26.
-			int CaptionH = this.pnlDetails.Top;
+			int panelTop = this.pnlDetails.Top;
 
 			if (Screen.PrimaryScreen.Bounds.Width <= Screen.PrimaryScreen.Bounds.Height)
 			{
 				
-					if (thisControl.Top + thisControl.Height + CaptionH > 170)
+					if (thisControl.Top + thisControl.Height + panelTop > 170)
 					{
 						this.pnlDetails.Top = 164 - thisControl.Top - thisControl.Height - 25;
 						// Setting Value raises ValueChanged when the value changes. That handler
@@ -745,9 +741,9 @@ namespace CaldeFen
 					
 			else
 			{
-				if (thisControl.Top + thisControl.Height + CaptionH > 90)
+				if (thisControl.Top + thisControl.Height + panelTop > 90)
 				{
-					// Landscape uses the lower 90/84 limits. For txtValiddate with CaptionH 24: 91
+					// Landscape uses the lower 90/84 limits. For txtValiddate with panelTop 24: 91
 					// + 20 + 24 = 135 > 90, so Top = 84 - 91 - 20 - 25 = -52 and Value = 52.
 					this.pnlDetails.Top = 84 - thisControl.Top - thisControl.Height - 25;
 					this.vScrollBar.Value = -pnlDetails.Top;	
@@ -786,11 +782,11 @@ namespace CaldeFen
 
 			if (!CompareSnapshot((SnapShotCreditCards)stkUndo.Peek()))
 			{
-				SnapShotCreditCards statement;
-				statement = new SnapShotCreditCards();
-				setSnapshot(ref statement);
-				statement.tbfocused = thisControl;
-				this.stkUndo.Push(statement);
+				SnapShotCreditCards sp;
+				sp = new SnapShotCreditCards();
+				setSnapshot(ref sp);
+				sp.tbfocused = thisControl;
+				this.stkUndo.Push(sp);
 				ic++;
 				if (stkUndo.Count == 1)
 					menupUndo.Enabled = false;

@@ -652,8 +652,7 @@ namespace CaldeFen
             // Undo is only enabled with two or more entries, so Peek still finds one.
             stkRedo.Push(stkUndo.Pop());
 
-            SnapShotCreditCards sp= new SnapShotCreditCards();            
-            sp=(SnapShotCreditCards)stkUndo.Peek();
+            SnapShotCreditCards sp=(SnapShotCreditCards)stkUndo.Peek();
 
             getSnapshot(sp);
             sp.tbfocused.Focus();
@@ -671,8 +670,7 @@ namespace CaldeFen
         private void menuRedo_Click(object sender, EventArgs e)
         {
             if (stkRedo.Count==0) return;
-            SnapShotCreditCards sp= new SnapShotCreditCards();            
-            sp=(SnapShotCreditCards)stkRedo.Peek();
+            SnapShotCreditCards sp=(SnapShotCreditCards)stkRedo.Peek();
             getSnapshot(sp);
             stkUndo.Push(stkRedo.Pop());
             sp.tbfocused.Focus();

@@ -737,7 +737,7 @@ namespace CaldeFen {
                 return;
             }
 
-            if (((System.Windows.Forms.TextBox)thisControl).SelectionLength > 0) {
+            if (thisControl.SelectionLength > 0) {
                 this.menuCut.Enabled = true;
                 this.menuCopy.Enabled = true;
                 this.menuClear.Enabled = true;
@@ -747,7 +747,7 @@ namespace CaldeFen {
                 this.menuCopy.Enabled = false;
                 this.menuClear.Enabled = false;
             }
-            if (((System.Windows.Forms.TextBox)thisControl).Text != "") {
+            if (thisControl.Text != "") {
                 this.menuSelectAll.Enabled = true;
             }
             else {
@@ -808,33 +808,33 @@ namespace CaldeFen {
         private void menuCut_Click(object sender, System.EventArgs e) {
             // The selected text is taken from SelectionStart for SelectionLength characters. Cut
             // then rebuilds Text without that range.
-            string selection = ((System.Windows.Forms.TextBox)thisControl).Text.Substring(((System.Windows.Forms.TextBox)thisControl).SelectionStart, ((System.Windows.Forms.TextBox)thisControl).SelectionLength);
+            string selection = thisControl.Text.Substring(thisControl.SelectionStart, thisControl.SelectionLength);
             Clipboard.SetClipboardText(selection);
-            ((System.Windows.Forms.TextBox)thisControl).Text = ((System.Windows.Forms.TextBox)thisControl).Text.Remove(((System.Windows.Forms.TextBox)thisControl).SelectionStart, ((System.Windows.Forms.TextBox)thisControl).SelectionLength);
+            thisControl.Text = thisControl.Text.Remove(thisControl.SelectionStart, thisControl.SelectionLength);
         }
 
         private void menuCopy_Click(object sender, System.EventArgs e) {
-            string selection = ((System.Windows.Forms.TextBox)thisControl).Text.Substring(((System.Windows.Forms.TextBox)thisControl).SelectionStart, ((System.Windows.Forms.TextBox)thisControl).SelectionLength);
+            string selection = thisControl.Text.Substring(thisControl.SelectionStart, thisControl.SelectionLength);
             Clipboard.SetClipboardText(selection);
         }
 
         private void menuPaste_Click(object sender, System.EventArgs e) {
-            string origText = ((System.Windows.Forms.TextBox)thisControl).Text;
-            int selectStart = ((System.Windows.Forms.TextBox)thisControl).SelectionStart;
+            string origText = thisControl.Text;
+            int selectStart = thisControl.SelectionStart;
             string paste = Clipboard.GetClipboardText();
             // The pasted text replaces the selection. For example, "Smith" with start 1 and length
             // 2 plus the clipboard "XY" gives "SXYth".
-            origText = origText.Remove(selectStart, ((System.Windows.Forms.TextBox)thisControl).SelectionLength);
+            origText = origText.Remove(selectStart, thisControl.SelectionLength);
             origText = origText.Insert(selectStart, paste);
-            ((System.Windows.Forms.TextBox)thisControl).Text = origText;
+            thisControl.Text = origText;
         }
 
         private void menuClear_Click(object sender, System.EventArgs e) {
-            ((System.Windows.Forms.TextBox)thisControl).Text = "";
+            thisControl.Text = "";
         }
 
         private void menuSelectAll_Click(object sender, System.EventArgs e) {
-            ((System.Windows.Forms.TextBox)thisControl).SelectAll();
+            thisControl.SelectAll();
         }
 
         private void menuEdit_Click(object sender, System.EventArgs e) {
@@ -873,19 +873,19 @@ namespace CaldeFen {
                 ic++;
             }
 
-            int topMove = this.pnlDetails.Top;
+            int panelTop = this.pnlDetails.Top;
             // A square screen uses the portrait thresholds, as the Resize handler lays it out
             // in portrait. The check uses the control's bottom edge in tab coordinates. For example,
             // txtInfophone at scroll 0 gives 191 + 20 + 25 = 236, which is over 170, so the panel
             // is moved up.
             if (System.Windows.Forms.Screen.PrimaryScreen.Bounds.Width <= System.Windows.Forms.Screen.PrimaryScreen.Bounds.Height) {
-                if (thisControl.Top + thisControl.Height + topMove > 170) {
+                if (thisControl.Top + thisControl.Height + panelTop > 170) {
                     pnlDetails.Top = 140 + 24 - thisControl.Top - thisControl.Height - 25;
                     vScrollBar.Value = -pnlDetails.Top;
                 }
             }
             else {
-                if (thisControl.Top + thisControl.Height + topMove > 90) {
+                if (thisControl.Top + thisControl.Height + panelTop > 90) {
                     pnlDetails.Top = 60 + 24 - thisControl.Top - thisControl.Height - 25;
                     vScrollBar.Value = -pnlDetails.Top;
                 }
@@ -932,7 +932,7 @@ namespace CaldeFen {
                 return;
             }
 
-            if (((System.Windows.Forms.TextBox)thisControl).SelectionLength > 0) {
+            if (thisControl.SelectionLength > 0) {
                 this.menupCut.Enabled = true;
                 this.menupCopy.Enabled = true;
                 this.menupClear.Enabled = true;
@@ -942,7 +942,7 @@ namespace CaldeFen {
                 this.menupCopy.Enabled = false;
                 this.menupClear.Enabled = false;
             }
-            if (((System.Windows.Forms.TextBox)thisControl).Text != "") {
+            if (thisControl.Text != "") {
                 this.menupSelectAll.Enabled = true;
             }
             else {

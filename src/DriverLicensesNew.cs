@@ -726,7 +726,6 @@ namespace CaldeFen
             // add this on the redo stack. That way the last one typed into can be get back if wanted
             //
             stkRedo.Push(stkUndo.Pop());
-            sp = new SnapShotDriverLicenes();
             sp = (SnapShotDriverLicenes)stkUndo.Peek();
             getSnapshot(sp);
             sp.tbfocused.Focus();
@@ -755,7 +754,6 @@ namespace CaldeFen
 			//
 			// since it is the redo event, pick the last snapshot from that and update
 			// the current control with it
-			sp = new SnapShotDriverLicenes();
 			sp = (SnapShotDriverLicenes)stkRedo.Peek();
             getSnapshot(sp);
             //

@@ -475,7 +475,7 @@ namespace CaldeFen
 			if (((TextBox)sender).Text.Length==1) 
 			{
 				char[] tmp=((TextBox)sender).Text.ToCharArray();
-				((TextBox)sender).Text=((char)char.ToUpper(tmp[0])).ToString();
+				((TextBox)sender).Text=char.ToUpper(tmp[0]).ToString();
 				((TextBox)sender).SelectionStart=1;
 				((TextBox)sender).SelectionLength=0;
 			}
@@ -574,8 +574,7 @@ namespace CaldeFen
 			// The current state moves to the redo stack and the one below it is restored, along
 			// with focus on the box recorded with it.
 			stkRedo.Push(stkUndo.Pop());
-			SnapShotBirthdays sp = new SnapShotBirthdays();
-			sp = (SnapShotBirthdays)stkUndo.Peek();
+			SnapShotBirthdays sp = (SnapShotBirthdays)stkUndo.Peek();
 			getSnapshot(sp);
 			sp.tbfocused.Focus();
 			ic--;
@@ -588,8 +587,7 @@ namespace CaldeFen
 			{
 				return;
 			}
-			SnapShotBirthdays sp = new SnapShotBirthdays();
-			sp = (SnapShotBirthdays)stkRedo.Peek();
+			SnapShotBirthdays sp = (SnapShotBirthdays)stkRedo.Peek();
 			getSnapshot(sp);
 			// The restored snapshot becomes the current top of the undo stack again.
 			stkUndo.Push(stkRedo.Pop());
@@ -597,13 +595,13 @@ namespace CaldeFen
 		}
 		private void menuCut_Click(object sender, System.EventArgs e)
 		{
-			string sel=((TextBox)thisControl).Text.Substring(thisControl.SelectionStart,thisControl.SelectionLength);
+			string sel=thisControl.Text.Substring(thisControl.SelectionStart,thisControl.SelectionLength);
 			Clipboard.SetClipboardText(sel);
-			((TextBox)thisControl).Text=((TextBox)thisControl).Text.Remove(thisControl.SelectionStart,thisControl.SelectionLength);
+			thisControl.Text=thisControl.Text.Remove(thisControl.SelectionStart,thisControl.SelectionLength);
 		}
 		private void menuCopy_Click(object sender, System.EventArgs e)
 		{
-			string sel=((TextBox)thisControl).Text.Substring(thisControl.SelectionStart,thisControl.SelectionLength);
+			string sel=thisControl.Text.Substring(thisControl.SelectionStart,thisControl.SelectionLength);
 			Clipboard.SetClipboardText(sel);
 		}                    
 		/// <summary>
@@ -612,16 +610,16 @@ namespace CaldeFen
 		/// </summary>
 		private void menuPaste_Click(object sender, System.EventArgs e)
 		{
-			string TheString=((TextBox)thisControl).Text;
+			string TheString=thisControl.Text;
 			int loc=thisControl.SelectionStart;
 			string paste=Clipboard.GetClipboardText();
 			TheString=TheString.Remove(loc,thisControl.SelectionLength);
 			TheString=TheString.Insert(loc,paste);
-			((TextBox)thisControl).Text=TheString;
+			thisControl.Text=TheString;
 		}
 		private void menuClear_Click(object sender, System.EventArgs e)
 		{
-			((TextBox)thisControl).Text="";
+			thisControl.Text="";
 		}
 		private void menuSelectAll_Click(object sender, System.EventArgs e)
 		{

@@ -712,8 +712,7 @@ namespace CaldeFen
 			// The top snapshot moves to the redo stack and the one beneath it is restored. That
 			// one is peeked, not popped, so it stays as the undo base.
 			this.stkRedo.Push( this.stkUndo.Pop() );
-			SnapShotEvents sp = new SnapShotEvents();
-			sp = (SnapShotEvents)this.stkUndo.Peek();
+			SnapShotEvents sp = (SnapShotEvents)this.stkUndo.Peek();
 			getSnapshot( sp );
 			sp.tbfocused.Focus();
 			// The Notes box sits on the second tab, so the tab is switched to show the restored
@@ -734,8 +733,7 @@ namespace CaldeFen
 		{
 			if ( stkRedo.Count == 0 )
 				return;
-			SnapShotEvents sp = new SnapShotEvents();
-			sp = (SnapShotEvents)this.stkRedo.Peek();
+			SnapShotEvents sp = (SnapShotEvents)this.stkRedo.Peek();
 			getSnapshot( sp );
 			// The snapshot is applied before it moves back onto the undo stack. ic is not changed
 			// here.
@@ -839,12 +837,12 @@ namespace CaldeFen
 				this.stkUndo.Push( sp );
 				ic++;
 			}
-			int i = this.pnlDetails.Top;
+			int panelTop = this.pnlDetails.Top;
 			// A square screen counts as portrait, as in EventsEdit_Resize.
 			if ( ( Screen.PrimaryScreen.Bounds.Width > Screen.PrimaryScreen.Bounds.Height ) )
 			{
 				// Landscape Mode
-				if ( thisControl.Top + thisControl.Height + i > 90 )
+				if ( thisControl.Top + thisControl.Height + panelTop > 90 )
 				{
 					// The panel scrolls so the focused box ends up near the top. Take the info
 					// phone box in landscape: top 135, height 20, panel top 25. That gives 135 +

@@ -455,12 +455,12 @@ namespace CaldeFen
 		{
 			try
 			{
-				using (Recordset rs = dbaccess.QueryTheRecords(Global.GetAppPath ()+ "\\" +"PIM" +".tmp" ,"select * from Events"))
+				using (Recordset rs = dbaccess.QueryTheRecords(Global.GetAppPath ()+ "\\PIM.tmp" ,"select * from Events"))
 				{
 					rs.AddNew();
 					// The new ID is one more than the value returned for the ID query sorted in
 					// descending order.
-					rs.Fields["ID"].Value=dbaccess.QueryTheMaxID(Global.GetAppPath ()+ "\\" +"PIM" +".tmp" ,"select ID from Events order by ID desc")+1;
+					rs.Fields["ID"].Value=dbaccess.QueryTheMaxID(Global.GetAppPath ()+ "\\PIM.tmp" ,"select ID from Events order by ID desc")+1;
 					rs.Fields["Description"].Value=this.txtDescription.Text.Trim();
 					rs.Fields["Begindate"].Value=this.txtBegindate.Text.Trim();
 					rs.Fields["Enddate"].Value=this.txtEnddate.Text.Trim();
@@ -607,9 +607,8 @@ namespace CaldeFen
 			if(this.stkUndo.Count==0) return;
 			// The current state moves to the redo stack, and the new top is only peeked so it
 			// stays as the state being shown.
-			this.stkRedo.Push(((object)(this.stkUndo.Pop())));
-			SnapShotEvents sp=new SnapShotEvents();
-			sp=(SnapShotEvents)this.stkUndo.Peek();
+			this.stkRedo.Push(this.stkUndo.Pop());
+			SnapShotEvents sp=(SnapShotEvents)this.stkUndo.Peek();
 			this.getSnapshot(sp);
 			// Focus raises control_GotFocus, which finds the fields equal to the top snapshot and
 			// therefore pushes nothing.
@@ -635,13 +634,12 @@ namespace CaldeFen
 		{
               
 			if(this.stkRedo.Count==0) return;
-			SnapShotEvents sp=new SnapShotEvents();
-			sp=(SnapShotEvents)this.stkRedo.Peek();
+			SnapShotEvents sp=(SnapShotEvents)this.stkRedo.Peek();
 			
 			this.getSnapshot(sp);
 			// The snapshot goes back onto the undo stack before Focus, so control_GotFocus
 			// compares against it and does not push a duplicate.
-			this.stkUndo.Push(((SnapShotEvents)this.stkRedo.Pop()));
+			this.stkUndo.Push(this.stkRedo.Pop());
 			sp.tbfocused.Focus ();
 			if(sp.tbfocused==this.txtNotes)
 			{
@@ -736,11 +734,11 @@ namespace CaldeFen
 				this.ic++;
 
 			}
-			int iScrollValue=this.pnlDetails.Top;
+			int panelTop=this.pnlDetails.Top;
 			// Auto-scrolling applies only in landscape, the only orientation where the scroll bar
 			// is visible.
 			if(Screen.PrimaryScreen.Bounds.Width<=Screen.PrimaryScreen.Bounds.Height) return;
-			if(this.thisControl.Top+this.thisControl.Height+iScrollValue>90)
+			if(this.thisControl.Top+this.thisControl.Height+panelTop>90)
 			{
 				// In landscape, if the focused field's bottom edge lies below 90 px of visible
 				// panel, the panel is shifted so that edge sits at 84. Example: txtInfoPhonenum

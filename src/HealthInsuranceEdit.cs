@@ -639,9 +639,7 @@ namespace CaldeFen
                 return;
 
             stkRedo.Push(stkUndo.Pop());
-            SnapShotHealthInsurance sp;
-            sp = new SnapShotHealthInsurance();
-            sp = (SnapShotHealthInsurance)stkUndo.Peek();
+            SnapShotHealthInsurance sp = (SnapShotHealthInsurance)stkUndo.Peek();
             getSnapshot(sp);
             // Fields are restored before focus moves, so control_GotFocus finds them equal to the
             // top snapshot and pushes nothing.
@@ -661,10 +659,7 @@ namespace CaldeFen
             if (stkRedo.Count == 0)
                 return;
 
-            SnapShotHealthInsurance sp;
-            sp = new SnapShotHealthInsurance();
-
-            sp = (SnapShotHealthInsurance)stkRedo.Peek();
+            SnapShotHealthInsurance sp = (SnapShotHealthInsurance)stkRedo.Peek();
             getSnapshot(sp);
             // Pushed back before Focus, so control_GotFocus compares against the restored state
             // and pushes nothing.

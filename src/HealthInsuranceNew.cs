@@ -763,8 +763,7 @@ namespace CaldeFen
             if (this.stkUndo.Count == 0)
                 return;
             this.stkRedo.Push(this.stkUndo.Pop());
-            SnapShotHealthInsurance s = new SnapShotHealthInsurance();
-            s = (SnapShotHealthInsurance)this.stkUndo.Peek();
+            SnapShotHealthInsurance s = (SnapShotHealthInsurance)this.stkUndo.Peek();
             this.getSnapshot(s);
             // Focus raises control_GotFocus, which compares the fields with the top of the undo
             // stack. The fields were just restored from that top entry, so they match and no extra
@@ -783,8 +782,7 @@ namespace CaldeFen
         {
             if (this.stkRedo.Count == 0)
                 return;
-            SnapShotHealthInsurance s = new SnapShotHealthInsurance();
-            s = (SnapShotHealthInsurance)this.stkRedo.Peek();
+            SnapShotHealthInsurance s = (SnapShotHealthInsurance)this.stkRedo.Peek();
             this.getSnapshot(s);
             // The snapshot goes back onto the undo stack before Focus is called, so
             // control_GotFocus finds it on top, sees no difference and pushes nothing.

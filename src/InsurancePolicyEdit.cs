@@ -1002,18 +1002,17 @@ namespace CaldeFen
             // Popup handlers only enable Undo with at least two entries, so the load snapshot
             // stays as the floor.
             stkRedo.Push(stkUndo.Pop());
-            SnapShoInsurancePolicy sp = new SnapShoInsurancePolicy();
-            sp = (SnapShoInsurancePolicy)(stkUndo.Peek());
+            SnapShoInsurancePolicy sp = (SnapShoInsurancePolicy)(stkUndo.Peek());
             getSnapshot(sp);
-            ((TextBox)sp.tbfocused).Focus();
+            sp.tbfocused.Focus();
 
             if (sp.tbfocused == this.txtNotes)
             {
-                ((TabControl)this.tabControl).SelectedIndex = 1;
+                this.tabControl.SelectedIndex = 1;
             }
             else
             {
-                ((TabControl)this.tabControl).SelectedIndex = 0;
+                this.tabControl.SelectedIndex = 0;
             }
             // Undo lowers ic and records the result in im. The popup handlers compare the two to
             // decide when redo history is discarded.
@@ -1025,20 +1024,19 @@ namespace CaldeFen
         {
             if (stkRedo.Count == 0)
                 return;
-            SnapShoInsurancePolicy sp = new SnapShoInsurancePolicy();
-            sp = (SnapShoInsurancePolicy)(stkRedo.Peek());
+            SnapShoInsurancePolicy sp = (SnapShoInsurancePolicy)(stkRedo.Peek());
             getSnapshot(sp);
             // The snapshot is applied before it moves back to the undo stack, so the undo top
             // always matches the fields on screen.
             stkUndo.Push(stkRedo.Pop());
-            ((TextBox)sp.tbfocused).Focus();
+            sp.tbfocused.Focus();
             if (sp.tbfocused == this.txtNotes)
             {
-                ((TabControl)this.tabControl).SelectedIndex = 1;
+                this.tabControl.SelectedIndex = 1;
             }
             else
             {
-                ((TabControl)this.tabControl).SelectedIndex = 0;
+                this.tabControl.SelectedIndex = 0;
             }
         }
 
@@ -1059,14 +1057,14 @@ namespace CaldeFen
 
         private void menuPaste_Click(object sender, System.EventArgs e)
         {
-            String sel = thisControl.Text;
+            String text = thisControl.Text;
             int cursel = thisControl.SelectionStart;
-            String temp = Clipboard.GetClipboardText();
+            String paste = Clipboard.GetClipboardText();
             // Paste replaces the current selection and inserts at its start. With no selection, it
             // inserts at the caret.
-            sel = sel.Remove(cursel, thisControl.SelectionLength);
-            sel = sel.Insert(cursel, temp);
-            thisControl.Text = sel;
+            text = text.Remove(cursel, thisControl.SelectionLength);
+            text = text.Insert(cursel, paste);
+            thisControl.Text = text;
         }
 
         private void menuClear_Click(object sender, System.EventArgs e)

@@ -950,7 +950,7 @@ namespace CaldeFen
 				SnapShoInsurancePolicy sp;
 				sp=new SnapShoInsurancePolicy();
 				setSnapshot(ref sp);
-				sp.tbfocused=(TextBox)this.thisControl;
+				sp.tbfocused=this.thisControl;
 				stkUndo.Push(sp);
 				ic ++;
 				this.menuUndo.Enabled=! (stkUndo.Count==1);
@@ -1015,7 +1015,6 @@ namespace CaldeFen
 			// restored.
 			stkRedo.Push(stkUndo.Pop());
 			
-			sp=new SnapShoInsurancePolicy();
 			sp=(SnapShoInsurancePolicy)stkUndo.Peek();
 			// The restore sets the scroll value as well, which moves the panel back to where it
 			// was.
@@ -1039,7 +1038,6 @@ namespace CaldeFen
 	
 			if(stkRedo.Count==0)
 				return;
-			sp=new SnapShoInsurancePolicy();
 			sp=(SnapShoInsurancePolicy)stkRedo.Peek();
 			// The form is restored before the snapshot moves back onto the undo stack, so Undo
 			// returns to this same state.
@@ -1206,7 +1204,7 @@ namespace CaldeFen
                 SnapShoInsurancePolicy sp;
                 sp=new SnapShoInsurancePolicy();
                 setSnapshot(ref sp);
-                sp.tbfocused=(TextBox)this.thisControl;
+                sp.tbfocused=this.thisControl;
                 stkUndo.Push(sp);
                 ic ++;
                 this.menupUndo.Enabled=! (stkUndo.Count==1);

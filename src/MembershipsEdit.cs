@@ -595,8 +595,7 @@ namespace CaldeFen
             if (stkUndo.Count == 0) return;
             // The current state moves to redo, and the entry now on top is the one restored.
             stkRedo.Push(stkUndo.Pop());
-            SnapShotDriverLicenes sp = new SnapShotDriverLicenes();
-            sp = (SnapShotDriverLicenes)stkUndo.Peek();
+            SnapShotDriverLicenes sp = (SnapShotDriverLicenes)stkUndo.Peek();
             getSnapshot(sp);
             sp.tbfocused.Focus();
             // The focus target decides which tab is shown, because txtNotes is the only box on the
@@ -617,8 +616,7 @@ namespace CaldeFen
         private void menuRedo_Click(object sender, EventArgs e)
         {
             if (stkRedo.Count == 0) return;
-            SnapShotDriverLicenes sp = new SnapShotDriverLicenes();
-            sp = (SnapShotDriverLicenes)stkRedo.Peek();
+            SnapShotDriverLicenes sp = (SnapShotDriverLicenes)stkRedo.Peek();
             getSnapshot(sp);
             // The restored entry goes back onto undo, and ic and im are left unchanged.
             stkUndo.Push(stkRedo.Pop());

@@ -745,8 +745,7 @@ namespace CaldeFen
 			// one below steps back once. The popups disable Undo at Count 1 so the baseline from
 			// Load stays.
 			stkRedo.Push(stkUndo.Pop());
-			SnapShotDriverLicenes sp = new SnapShotDriverLicenes ();
-			sp = (SnapShotDriverLicenes)stkUndo.Peek();
+			SnapShotDriverLicenes sp = (SnapShotDriverLicenes)stkUndo.Peek();
 			// Restore the fields before focusing. Focus raises control_GotFocus, which pushes a
 			// snapshot whenever the fields differ from the top of stkUndo; after restoring they
 			// match, so no extra entry appears.
@@ -772,8 +771,7 @@ namespace CaldeFen
 			{
 				return;
 			}
-			SnapShotDriverLicenes sp = new SnapShotDriverLicenes ();
-			sp = (SnapShotDriverLicenes)stkRedo.Peek();
+			SnapShotDriverLicenes sp = (SnapShotDriverLicenes)stkRedo.Peek();
 			this.getSnapshot(sp);
 			stkUndo.Push(stkRedo.Pop());
 			sp.tbfocused.Focus();
@@ -804,12 +802,12 @@ namespace CaldeFen
 		private void menuPaste_Click(object sender, System.EventArgs e)
 		{
 			string sTemp = thisControl.Text;
-			int STemp = thisControl.SelectionStart;
+			int start = thisControl.SelectionStart;
 			string tstr = Clipboard.GetClipboardText();
 			// Pasted text replaces the selection: "abcd" with start 1, length 2 and clipboard "X"
 			// gives "aXd".
-			sTemp = sTemp.Remove(STemp, thisControl.SelectionLength);
-			sTemp = sTemp.Insert(STemp, tstr);
+			sTemp = sTemp.Remove(start, thisControl.SelectionLength);
+			sTemp = sTemp.Insert(start, tstr);
 			thisControl.Text = sTemp;
 		}
 

@@ -600,8 +600,7 @@ namespace CaldeFen
 			// The top entry is the current state; popping it onto redo makes the previous state
 			// the new top, which is restored.
 			stkRedo.Push(stkUndo.Pop());
-			SnapShotPasswords	snap = new SnapShotPasswords();
-			snap = (SnapShotPasswords)stkUndo.Peek();
+			SnapShotPasswords	snap = (SnapShotPasswords)stkUndo.Peek();
 			getSnapshot(snap);
 			snap.tbfocused.Focus();
 			ic--;
@@ -612,8 +611,7 @@ namespace CaldeFen
 		{
 			if(stkRedo.Count == 0) return;
 			
-			SnapShotPasswords	snap = new SnapShotPasswords();
-			snap = (SnapShotPasswords)stkRedo.Peek();
+			SnapShotPasswords	snap = (SnapShotPasswords)stkRedo.Peek();
 			getSnapshot(snap);
 			// The restored state becomes the top of the undo stack again.
 			stkUndo.Push(stkRedo.Pop());

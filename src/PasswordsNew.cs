@@ -518,10 +518,10 @@ namespace CaldeFen
 		private void menuPaste_Click(object sender, System.EventArgs e)
 		{
 			string str = this.thisControl.Text;
-			int After = this.thisControl.SelectionStart;
+			int start = this.thisControl.SelectionStart;
 			string strTemp = Clipboard.GetClipboardText();
-			str = str.Remove(After, this.thisControl.SelectionLength);
-			str = str.Insert(After, strTemp); 
+			str = str.Remove(start, this.thisControl.SelectionLength);
+			str = str.Insert(start, strTemp); 
 			this.thisControl.Text = str;
 		}
 
