@@ -181,7 +181,7 @@ namespace CaldeFen
             this.label5.TextAlign = ContentAlignment.TopRight;
             this.txtInfophone.Font = new Font("Arial", 8.25f, FontStyle.Regular);
             this.txtInfophone.Location = new Point(77, 185);
-            this.txtInfophone.MaxLength = 0xff;
+            this.txtInfophone.MaxLength = 255;
             this.txtInfophone.Size = new Size(138, 20);
             this.txtInfophone.Text = "";
             this.txtInfophone.LostFocus += new System.EventHandler(this.control_LostFocus);
@@ -193,74 +193,74 @@ namespace CaldeFen
             this.label6.Text = "Phone num:";
             this.label6.TextAlign = ContentAlignment.TopRight;
             this.txtIssuer.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.txtIssuer.Location = new Point(0x4d, 0x9c);
-            this.txtIssuer.MaxLength = 0xff;
+            this.txtIssuer.Location = new Point(77, 156);
+            this.txtIssuer.MaxLength = 255;
             this.txtIssuer.Size = new Size(138, 20);
             this.txtIssuer.Text = "";
             this.txtIssuer.LostFocus += new System.EventHandler(this.control_LostFocus);
             this.txtIssuer.GotFocus += new System.EventHandler(this.control_GotFocus);
             this.txtIssuer.KeyUp += new KeyEventHandler(this.txtControl_KeyUp);
             this.label7.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.label7.Location = new Point(-3, 0x7f);
+            this.label7.Location = new Point(-3, 127);
             this.label7.Size = new Size(73, 15);
             this.label7.Text = "Expires on:";
             this.label7.TextAlign = ContentAlignment.TopRight;
             this.txtExpireson.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.txtExpireson.Location = new Point(0x4d, 0x7f);
-            this.txtExpireson.MaxLength = 0xff;
+            this.txtExpireson.Location = new Point(77, 127);
+            this.txtExpireson.MaxLength = 255;
             this.txtExpireson.Size = new Size(138, 20);
             this.txtExpireson.Text = "";
             this.txtExpireson.LostFocus += new System.EventHandler(this.control_LostFocus);
             this.txtExpireson.GotFocus += new System.EventHandler(this.control_GotFocus);
             this.txtExpireson.KeyUp += new KeyEventHandler(this.txtControl_KeyUp);
             this.label8.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.label8.Location = new Point(-3, 0x63);
+            this.label8.Location = new Point(-3, 99);
             this.label8.Size = new Size(73, 15);
             this.label8.Text = "Since:";
             this.label8.TextAlign = ContentAlignment.TopRight;
             this.txtSince.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.txtSince.Location = new Point(0x4d, 0x63);
-            this.txtSince.MaxLength = 0xff;
+            this.txtSince.Location = new Point(77, 99);
+            this.txtSince.MaxLength = 255;
             this.txtSince.Size = new Size(138, 20);
             this.txtSince.Text = "";
             this.txtSince.LostFocus += new System.EventHandler(this.control_LostFocus);
             this.txtSince.GotFocus += new System.EventHandler(this.control_GotFocus);
             this.txtSince.KeyUp += new KeyEventHandler(this.txtControl_KeyUp);
             this.label4.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.label4.Location = new Point(-3, 0x47);
+            this.label4.Location = new Point(-3, 71);
             this.label4.Size = new Size(73, 15);
             this.label4.Text = "Member ID:";
             this.label4.TextAlign = ContentAlignment.TopRight;
 
             this.txtState.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.txtState.Location = new Point(0x4d, 70);
-            this.txtState.MaxLength = 0xff;
+            this.txtState.Location = new Point(77, 70);
+            this.txtState.MaxLength = 255;
             this.txtState.Size = new Size(138, 20);
             this.txtState.Text = "";
             this.txtState.LostFocus += new System.EventHandler(this.control_LostFocus);
             this.txtState.GotFocus += new System.EventHandler(this.control_GotFocus);
             this.txtState.KeyUp += new KeyEventHandler(this.txtControl_KeyUp);
             this.label2.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.label2.Location = new Point(-4, 0x2e);
+            this.label2.Location = new Point(-4, 46);
             this.label2.Size = new Size(73, 15);
             this.label2.Text = "Owner:";
             this.label2.TextAlign = ContentAlignment.TopRight;
             this.txtLicense.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.txtLicense.Location = new Point(0x4d, 0x10);
-            this.txtLicense.MaxLength = 0xff;
+            this.txtLicense.Location = new Point(77, 16);
+            this.txtLicense.MaxLength = 255;
             this.txtLicense.Size = new Size(138, 20);
             this.txtLicense.Text = "";
             this.txtLicense.LostFocus += new System.EventHandler(this.control_LostFocus);
             this.txtLicense.GotFocus += new System.EventHandler(this.control_GotFocus);
             this.txtLicense.KeyUp += new KeyEventHandler(this.txtControl_KeyUp);
             this.label1.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.label1.Location = new Point(-4, 0x12);
+            this.label1.Location = new Point(-4, 18);
             this.label1.Size = new Size(73, 15);
             this.label1.Text = "Organization:";
             this.label1.TextAlign = ContentAlignment.TopRight;
             this.txtOwner.Font = new Font("Arial", 8.25f, FontStyle.Regular);
-            this.txtOwner.Location = new Point(0x4c, 0x2b);
-            this.txtOwner.MaxLength = 0xff;
+            this.txtOwner.Location = new Point(76, 43);
+            this.txtOwner.MaxLength = 255;
             this.txtOwner.Size = new Size(138, 20);
             this.txtOwner.Text = "";
             this.txtOwner.LostFocus += new System.EventHandler(this.control_LostFocus);
@@ -270,11 +270,11 @@ namespace CaldeFen
             this.tabNotes.Location = new Point(4, 4);
             this.tabNotes.Size = new Size(244, 244);
             this.tabNotes.Text = "Notes";
-            this.txtNotes.Location = new Point(0, 0x18);
-            this.txtNotes.MaxLength = 0xff;
+            this.txtNotes.Location = new Point(0, 24);
+            this.txtNotes.MaxLength = 255;
             this.txtNotes.Multiline = true;
             this.txtNotes.ScrollBars = ScrollBars.Vertical;
-            this.txtNotes.Size = new Size(240, 0xe7);
+            this.txtNotes.Size = new Size(240, 231);
             this.txtNotes.Text = "";
             this.txtNotes.KeyDown += new KeyEventHandler(this.frmNew_KeyDown);
             this.txtNotes.LostFocus += new System.EventHandler(this.control_LostFocus);
@@ -338,7 +338,7 @@ namespace CaldeFen
             this.menupClear.Text = "Clear";
             this.menupClear.Click += new EventHandler(this.menuClear_Click);
             
-            this.ClientSize = new Size(0xfc, 0x129);
+            this.ClientSize = new Size(252, 297);
             this.Controls.Add(this.textBox1);
             this.Controls.Add(this.tabControl);
             this.Font = new Font("Arial", 9f, FontStyle.Regular);
@@ -919,7 +919,7 @@ namespace CaldeFen
             this.textBox1.Location = new System.Drawing.Point(-1, 0);
             this.textBox1.Size = new System.Drawing.Size(321, 25);
 
-            this.ClientSize = new System.Drawing.Size(0x232, 0x129);
+            this.ClientSize = new System.Drawing.Size(562, 297);
 
             
 
@@ -984,7 +984,7 @@ namespace CaldeFen
             this.txtNotes.Size = new System.Drawing.Size(240, 231);
             this.textBox1.Location = new System.Drawing.Point(-1, 0);
             this.textBox1.Size = new System.Drawing.Size(255, 25);
-            this.ClientSize = new System.Drawing.Size(0xfc, 0x129);
+            this.ClientSize = new System.Drawing.Size(252, 297);
         }
 
    }
